@@ -435,6 +435,21 @@ namespace ASAP2Generator
 
 
     /// <summary>
+    /// Represents the a2lSeedKey structure: the seed-and-key DLL names of calibration, DAQ and
+    /// programming access.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    public struct a2lSeedKey
+    {
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+        public byte[] CALSecurity;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+        public byte[] DAQSecurity;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 256)]
+        public byte[] PGMSecurity;
+    }
+
+    /// <summary>
     /// Represents the a2lEvent structure.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Docking2010;
 using System.Windows.Forms;
 using GarraLix.Validators;
 
@@ -13,6 +12,7 @@ namespace ASAP2Generator
     /// </summary>
     public class ProjectItemState
     {
+        public  static int NONE = 0;
         public  static int ITEM_OK = 0;
         public  static int NAME_DUPLIATION = 1;
         public  static int NAME_ERROR = 2;

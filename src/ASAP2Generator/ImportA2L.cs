@@ -131,7 +131,7 @@ namespace ASAP2Generator
             strProjName = A2LParserDllEntry.ByteToString(projectInfo.Name);
             strProjDesp = A2LParserDllEntry.ByteToString(projectInfo.LongIdentifier);
             // A protocol value of 0 means CCP. Any other value is treated as XCP.
-            Project.CALIBRATION_PROTOCOL protocol = projectInfo.CalibrationProtocol == 0 ? Project.CALIBRATION_PROTOCOL.CCP_PROTOCOL : Project.CALIBRATION_PROTOCOL.XCP_PROTOCOL;
+            Project.CALIBRATION_PROTOCOL protocol = projectInfo.CalibrationProtocol == 0 ? Project.CALIBRATION_PROTOCOL.CCP : Project.CALIBRATION_PROTOCOL.XCP;
 
             // Get Module Information
             a2lModuleInfo moduleInfo = new a2lModuleInfo();
@@ -205,7 +205,7 @@ namespace ASAP2Generator
                 // CCP keeps separate seed-and-key entries for calibration, DAQ and programming.
                 // For any other protocol, only the CALSecurity field is read, and it is stored as
                 // the security DLL.
-                if (protocol == Project.CALIBRATION_PROTOCOL.CCP_PROTOCOL)
+                if (protocol == Project.CALIBRATION_PROTOCOL.CCP)
                 {
                     project.CalSecurity = A2LParserDllEntry.ByteToString(seedKeyInfo.CALSecurity);
                     project.DaqSecurity = A2LParserDllEntry.ByteToString(seedKeyInfo.DAQSecurity);

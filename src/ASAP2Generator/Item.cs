@@ -387,7 +387,7 @@ namespace ASAP2Generator
         /// Returns the smallest value the data type can hold, as a double; an unknown data type
         /// throws ArgumentOutOfRangeException.
         /// </summary>
-        protected static double GetLowerLimit(DataType dataType) 
+        protected internal static double GetLowerLimit(DataType dataType) 
         {
             switch (dataType) 
             {
@@ -430,7 +430,7 @@ namespace ASAP2Generator
         /// <summary>
         /// Mirror of GetLowerLimit; every case returns the type's largest value.
         /// </summary>
-        protected static double GetUpperLimit(DataType dataType) 
+        protected internal static double GetUpperLimit(DataType dataType) 
         {
             switch (dataType) 
             {

@@ -1581,7 +1581,7 @@ namespace ASAP2Generator
                         if (type != null)
                         {
                             enumsize = (type as ASAP2Generator.Ieee695.Enumeration).Size;
-                            consts = (type as ASAP2Generator.Ieee695.Enumeration).Constants;
+                            consts = (type as ASAP2Generator.Ieee695.Enumeration).Constants.ToArray();
                             for (int enumIndex = 0; enumIndex < enumsize; enumIndex++)
                             {
                                 if (consts[enumIndex].Name == enumName)

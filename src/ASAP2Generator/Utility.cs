@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraBars.Docking;
-using DevExpress.XtraBars.Docking2010;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
