@@ -15,7 +15,6 @@ using DevExpress.XtraLayout.Utils;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.XtraEditors.Drawing;
 
 using ASAP2Generator;
 using ASAP2Generator.Ieee695;

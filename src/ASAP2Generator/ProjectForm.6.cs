@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Views;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using ASAP2Generator.Aml.Unifor;
 using ASAP2Generator.Asap2;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using PrineTro;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
