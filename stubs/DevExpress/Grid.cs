@@ -97,7 +97,7 @@ namespace DevExpress.XtraGrid
             BuildColumns();
             if (ColumnCount == 0) return;
             IBindingList bindingList = dataSource as IBindingList;
-            AllowUserToAddRows = View != null && View.OptionsBehavior.Editable && bindingList != null && bindingList.AllowNew;
+            AllowUserToAddRows = View.OptionsBehavior.Editable && bindingList != null && bindingList.AllowNew;
             RowCount = Count + (AllowUserToAddRows ? 1 : 0);
             Invalidate();
         }
@@ -121,17 +121,19 @@ namespace DevExpress.XtraGrid
             MultiSelect = View.OptionsSelection.MultiSelect;
             ColumnHeadersVisible = View.OptionsView.ShowColumnHeaders;
             RowHeadersVisible = View.OptionsView.ShowIndicator;
-            foreach (GridColumn column in View.Columns)
-                Columns.Add(column.CreateColumn(View.OptionsBehavior.Editable));
+            foreach (GridColumn column in View.Columns) column.CreateColumn(View.OptionsBehavior.Editable);
             ArrangeColumns();
         }
 
+        /// <summary>Shows the view's visible columns in their order; the selected rows stay selected.</summary>
         internal void ArrangeColumns()
         {
             if (!columnsBuilt) return;
-            foreach (GridColumn column in View.Columns) column.Column.Visible = column.Visible;
-            int index = 0;
-            foreach (GridColumn column in View.Shown) column.Column.DisplayIndex = index++;
+            int[] selected = SelectedHandles();
+            Columns.Clear();
+            foreach (GridColumn column in View.Shown) Columns.Add(column.Column);
+            RefreshDataSource();
+            foreach (int handle in selected) if (handle < DataRowCount) Rows[handle].Selected = true;
         }
 
         void OnValueNeeded(object sender, DataGridViewCellValueEventArgs e)
