@@ -8,7 +8,6 @@ using ASAP2Generator.SoftuneAbsParse;
 using System.Windows.Forms;
 using ASAP2Generator.ELF;
 using ASAP2Generator.OMF166;
-using ASAP2Generator.OMF166.RecordsType;
 using Type = ASAP2Generator.Ieee695.Type;
 
 

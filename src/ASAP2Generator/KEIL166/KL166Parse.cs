@@ -284,7 +284,7 @@ namespace ASAP2Generator.KEIL166
             {
                 if (!string.IsNullOrEmpty(variable.Name))
                 {
-                    Ieee695.Variable var = new Ieee695.Variable(variable.Name, (uint)1);
+                    Ieee695.Variable var = new Ieee695.Variable(variable.Name, 1);
                     var.Address = (int)variable.Address;
                     var.Module = module;
                     module.Variables.Add(varIndex++, var);

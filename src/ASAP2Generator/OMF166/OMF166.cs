@@ -469,6 +469,14 @@ namespace ASAP2Generator.OMF166
         }
 
         /// <summary>
+        /// Little-endian: bytes 0x78, 0x56, 0x34, 0x12 give 0x12345678.
+        /// </summary>
+        private UInt32 UnsignedInt32(byte[] info_ptr, uint start_index)
+        {
+            return (UInt32)(UnsignedInt16(info_ptr, start_index) | (UnsignedInt16(info_ptr, start_index + 2) << 16));
+        }
+
+        /// <summary>
         /// The first byte is the name length n; the n bytes after it are decoded with the system
         /// ANSI code page, and bytes_read is n+1. A length of 0 returns null with bytes_read 1.
         /// </summary>
