@@ -171,7 +171,7 @@ namespace ASAP2Generator.Ieee695
         {
             int offset = lexer.Scanner.Index - 1;
             int typeIndex = lexer.GetNumber();
-            string recordType = lexer.GetStandardIdentifier();
+            string recordType = lexer.GetLetter().ToString();
             if (recordType != "N")
             {
                 throw new SyntaxError(String.Format("Unrecognized record type ({0}) in TY record at offset {1:X8}", recordType, offset));
