@@ -97,23 +97,126 @@ namespace ASAP2Generator.Tests
                 0xF9, 0xE1);
         }
 
-        [Fact]
-        public void Ieee695FileGivesModulesVariablesAndTypes()
+        /// <summary>Softune record: type, big-endian length counting the whole record, body, checksum.</summary>
+        static byte[] Rec(int type, params object[] body)
+        {
+            byte[] data = B(body);
+            return B(type, (data.Length + 4) >> 8, (data.Length + 4) & 0xFF, data, 0);
+        }
+
+        // Softune .abs: II, HD (segmented, 2-byte addresses, shift 4), UN with its SC section
+        // 0x0001:0x0FF0 = 0x1000, DUN, base types (DBT), struct and enum blocks (DMB with member,
+        // constant and tag DSY records), variables (DSY), an array (DAR) and a pointer (DPT, dropped).
+        internal static byte[] SoftuneFile()
+        {
+            return B(Rec(0x00, 2, 2, 1, 1, 0, 0),
+                Rec(0x04, 0, 0, new byte[14], 0, 1, 0, 0, 0, 0, "lnk", 0, 8, 1, 2, 0, 0, 4, 1, 0, 1, 0, 0, "main", "cpu"),
+                Rec(0x10, "main"), Rec(0x12, 0, 0, 1, 0x0F, 0xF0, 0, 0, 0x40, 0, 0, 0, 0, "DATA"), Rec(0x32, 0, 0),
+                Rec(0x42, 0, 1, 1, 2, "ushort"), Rec(0x42, 0, 2, 0, 1, "char"), Rec(0x42, 0, 3, 1, 1, "uchar"),
+                Rec(0x43, 0, 0, 0x10, 0, 4, 1), Rec(0x34, 5, 0, 1, "x", 0, 0, 0, 0, 2), Rec(0x34, 5, 0, 1, "y", 0, 0, 2, 0, 2),
+                Rec(0x43, 1), Rec(0x34, 4, 0, 0x10, "pt", 0),
+                Rec(0x43, 0, 0, 0x11, 0, 2, 3), Rec(0x34, 6, 0, 0x11, "A", 1, 0), Rec(0x34, 6, 0, 0x11, "B", 1, 1),
+                Rec(0x34, 6, 0, 0x11, "C", 1, 2), Rec(0x43, 1), Rec(0x34, 4, 0, 0x11, "mode_t", 0),
+                Rec(0x34, 1, 0, 1, "speed", 4, 0, 0, 0, 0), Rec(0x34, 1, 0, 2, "gain", 4, 0, 0, 0, 2),
+                Rec(0x34, 1, 0, 0x10, "cfg", 4, 0, 0, 0, 0x10),
+                Rec(0x34, 1, 0, 3, "tab", 4, 0, 0, 0, 0x20), Rec(0x46, 0, 0, 10, 1, 0, 9, 0, 0),
+                Rec(0x34, 1, 0, 0x11, "mode", 4, 0, 0, 0, 0x30),
+                Rec(0x34, 1, 0, 1, "ptr", 4, 0, 0, 0, 0x40), B(0x48, 0, 4, 0x33));
+        }
+
+        [Theory]
+        [InlineData(".695")]
+        [InlineData(".abs")]
+        public void Ieee695AndSoftuneFilesGiveModulesVariablesAndTypes(string kind)
         {
             List<string> enumNames = null;
             Dictionary<string, Module> modules = null;
-            Assert.Empty(AnswerBoxes(() => modules = Parse(Write(Ieee695File(), ".695"), LoadFileType.IEEE695, out enumNames)));
-            Module main = modules["main"];
+            byte[] file = kind == ".abs" ? SoftuneFile() : Ieee695File();
+            Assert.Empty(AnswerBoxes(() => modules = Parse(Write(file, kind), LoadFileType.IEEE695, out enumNames)));
+            Module main = modules.Values.Single();
+            Assert.Equal("main", main.Name);
+            Assert.Equal(new[] { "speed", "gain", "cfg", "tab", "mode" }, main.TreeVariables.Values.Select(v => v.Name));
             Assert.Equal(0x1000, Tree(main, "speed").Address);
-            Assert.Equal(16, ((SimpleType)Tree(main, "speed").Type).Size);
-            Assert.True(((SimpleType)Tree(main, "gain").Type).Signed);
-            Variable y = Tree(main, "cfg").childVariables[1];
+            SimpleType speed = (SimpleType)Tree(main, "speed").Type, gain = (SimpleType)Tree(main, "gain").Type;
+            Assert.Equal(new object[] { 16, false, 8, true }, new object[] { speed.Size, speed.Signed, gain.Size, gain.Signed });
             Assert.Equal("pt", Tree(main, "cfg").Type.Name);
-            Assert.Equal(0x1012, y.Address);
+            Assert.Equal(new[] { "x", "y" }, Tree(main, "cfg").childVariables.Select(v => v.Name));
+            Assert.Equal(0x1012, Tree(main, "cfg").childVariables[1].Address);
+            Assert.Equal(10, Tree(main, "tab").childVariables.Count);
             Assert.Equal(0x1023, Tree(main, "tab").childVariables[3].Address);
             Assert.Equal("mode {enum mode_t}", Tree(main, "mode").AliasName);
+            Assert.Equal(new[] { "A", "B", "C" }, ((Enumeration)Tree(main, "mode").Type).Constants.Select(c => c.Name));
             Assert.Equal(0x1030, Tree(main, "mode").Address);
             Assert.Equal(new[] { "mode_t" }, enumNames);
+        }
+
+        internal static byte[] Keil166Map()
+        {
+            return Encoding.ASCII.GetBytes(string.Join("\n",
+                "L166 LINKER/LOCATER V5.25", "SYMBOL TABLE OF MODULE:  03a (MAIN)", "",
+                "    VALUE       PUBLIC/SYMBOL  TYPE   REP     TGR  SYMBOL NAME",
+                "    -----------------------------------------------------",
+                "    00001000H   PUBLIC         VAR    WORD    ---  speed",
+                "    00001002H   PUBLIC         VAR    BYTE    ---  gain",
+                "    0xFD00.4H   PUBLIC         BIT    BIT     ---  ready",
+                "    00002000H   PUBLIC         PROC   NEAR    ---  main",
+                "    00001006H   PUBLIC         VAR    WORD    ---  speed",
+                "INTER-MODULE CROSS-REFERENCE LISTING",
+                "    00001008H   PUBLIC         VAR    WORD    ---  after"));
+        }
+
+        [Fact]
+        public void Keil166MapGivesPublicVarAndBitSymbols()
+        {
+            List<string> enumNames = null;
+            Dictionary<string, Module> modules = null;
+            Assert.Empty(AnswerBoxes(() => modules = Parse(Write(Keil166Map(), ".map"), LoadFileType.KEIL166, out enumNames)));
+            Module module = modules.Values.Single();
+            Assert.Equal(new[] { "speed:1000", "gain:1002", "ready:FD00" },
+                module.TreeVariables.Values.Select(v => v.Name + ":" + v.Address.ToString("X")));
+        }
+
+        /// <summary>OMF166 record: type, little-endian length (data and check byte), data, check byte making the sum 0.</summary>
+        static byte[] Omf(int type, params object[] data)
+        {
+            byte[] record = B(type, 0, 0, B(data), 0);
+            record[1] = (byte)(record.Length - 3);
+            record[record.Length - 1] = (byte)-record.Sum(b => (int)b);
+            return record;
+        }
+
+        // OMF166: module header, type definitions (0x80 uchar[10], 0x81 short[2][3], 0x82 struct with
+        // its member list in 0x83), symbols at frame 0 (variables and a procedure), a 16K-bank frame
+        // with a subtracted offset, and a 0xB6 record whose flag skips it.
+        internal static byte[] Omf166File()
+        {
+            return B(Omf(0x80, "main"),
+                Omf(0xF0, 0x22, 1, 0, 67, 0, 10, 0, 0, 0),
+                Omf(0xF0, 0x22, 2, 0, 68, 0, 2, 0, 0, 0, 3, 0, 0, 0),
+                Omf(0xF0, 0x24, 4, 0, 0, 0, 0, 0x83, 0),
+                Omf(0xF0, 0x23, 2, 0, 68, 0, 0, 0, 0, 0, 0, 0, "x", 68, 0, 2, 0, 0, 0, 0, 0, "y"),
+                Omf(0xB5, 0, 0, 0, 0, "speed", 0x00, 0x10, 0x10, 69, "gain", 0x02, 0x10, 0x10, 66,
+                    "cfg", 0x10, 0x10, 0x10, 0x80, 0x82, "tab", 0x20, 0x10, 0x10, 0x80, 0x80,
+                    "grid", 0x40, 0x10, 0x10, 0x80, 0x81, "start", 0x00, 0x20, 0x20, 1),
+                Omf(0xB5, 0, 0, 1, 0x80, "far", 0x10, 0, 0x90, 70),
+                Omf(0xB6, 1, 0, 0, 0, 0, "skip", 0, 0, 0x10, 69));
+        }
+
+        [Fact]
+        public void Omf166FileGivesPublicVariablesWithTypes()
+        {
+            List<string> enumNames = null;
+            Dictionary<string, Module> modules = null;
+            Assert.Empty(AnswerBoxes(() => modules = Parse(Write(Omf166File(), ".obj"), LoadFileType.OMF166, out enumNames)));
+            Module main = modules["main"];
+            Assert.Equal(new[] { "speed:1000", "gain:1002", "cfg:1010", "tab:1020", "grid:1040", "far:3FF0" },
+                main.TreeVariables.Values.Select(v => v.Name + ":" + v.Address.ToString("X")));
+            SimpleType speed = (SimpleType)Tree(main, "speed").Type, gain = (SimpleType)Tree(main, "gain").Type;
+            Assert.Equal(new object[] { 16, false, 8, true }, new object[] { speed.Size, speed.Signed, gain.Size, gain.Signed });
+            Assert.Equal(0x1012, Tree(main, "cfg").childVariables[1].Address);
+            Assert.Equal(0x1023, Tree(main, "tab").childVariables[3].Address);
+            Variable grid1 = Tree(main, "grid").childVariables[1];
+            Assert.Equal(new object[] { 0x1046, 3, 0x104A }, new object[] { grid1.Address, grid1.childVariables.Count, grid1.childVariables[2].Address });
         }
 
         [Fact]
