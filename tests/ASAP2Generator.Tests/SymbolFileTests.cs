@@ -37,7 +37,7 @@ namespace ASAP2Generator.Tests
         static string Write(byte[] data, string extension)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
-            File.WriteAllBytes(path, data);
+            System.IO.File.WriteAllBytes(path, data);
             return path;
         }
 
@@ -219,14 +219,63 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new object[] { 0x1046, 3, 0x104A }, new object[] { grid1.Address, grid1.childVariables.Count, grid1.childVariables[2].Address });
         }
 
-        [Fact]
-        public void MalformedIeee695FileMeetsTheErrorAnswer()
+        static byte[] SymbolFile(string kind)
         {
+            switch (kind)
+            {
+                case ".695": return Ieee695File();
+                case ".abs": return SoftuneFile();
+                case ".map": return Keil166Map();
+                default: return Omf166File();
+            }
+        }
+
+        // Batch generation (/i, /k, /o): the items of a saved project take their addresses from the
+        // symbol file, keyed "module|symbol" as the symbol tree names them.
+        [Theory]
+        [InlineData(".695", LoadFileType.IEEE695, "main")]
+        [InlineData(".abs", LoadFileType.IEEE695, "main")]
+        [InlineData(".map", LoadFileType.KEIL166, "K166SymbolTable")]
+        [InlineData(".obj", LoadFileType.OMF166, "main")]
+        public void BatchGenerationTakesAddressesFromTheSymbolFile(string kind, LoadFileType fileType, string module)
+        {
+            LicenseMgr.nLicenseType = LicenseType.FULL_LICENSE;
+            Project project = new Project { Name = "P1", ModuleName = "M1" };
+            project.ConversionMethods.Add(new ConversionMethod { Name = "cm1", ConversionType = ConversionType.RAT_FUNC, CoefficientB = 1, CoefficientF = 1 });
+            foreach (string name in new[] { "speed", "gain" })
+            {
+                project.Measurements.Add(new Measurement(name, name, DataType.UBYTE, 0, 0, 0) { Conversion = "cm1", OriginalName = module + "|" + name });
+            }
+            string prj = Path.GetTempFileName(), a2l = Path.GetTempFileName();
+            new GarraLix.Documents.XmlFileType(typeof(Project), null, "prj", "project").Save(project, prj);
+
+            bool generated = false;
+            List<string> boxes = AnswerBoxes(() => generated = new CmdGenerator().GenerateA2l(fileType, prj, Write(SymbolFile(kind), kind), a2l));
+            Assert.Empty(boxes);
+            Assert.True(generated);
+            string text = System.IO.File.ReadAllText(a2l);
+            Assert.Contains("ECU_ADDRESS 0x00001000", text);
+            Assert.Contains("ECU_ADDRESS 0x00001002", text);
+        }
+
+        // An unknown IEEE-695 command, a Softune file with symbols only, a KEIL166 listing with no
+        // symbol table, an OMF166 record with a bad check byte.
+        [Theory]
+        [InlineData(".695", LoadFileType.IEEE695, "Error: Unsupported command (3) at offset 0000000C")]
+        [InlineData(".abs", LoadFileType.IEEE695, "Error: This file only include symbols and addresses!", "Error: No debugging information found")]
+        [InlineData(".map", LoadFileType.KEIL166, "Error: Failed to Load KEIL 166 map file ")]
+        [InlineData(".obj", LoadFileType.OMF166, "Error: Failed to Load OMF 166 map file ", "Error: No debugging information found")]
+        public void MalformedFilesMeetTheErrorAnswer(string kind, LoadFileType fileType, params string[] expected)
+        {
+            byte[] file = kind == ".695" ? B(0xE0, "68000", "main", 0xE3)
+                : kind == ".abs" ? Rec(0x00, 2, 1, 1, 1, 0, 0)
+                : kind == ".map" ? Encoding.ASCII.GetBytes("L166 RUN COMPLETE.  0 WARNING(S).  0 ERROR(S).")
+                : B(0x80, 2, 0, 0, 0);
             List<string> enumNames;
             Dictionary<string, Module> modules = new Dictionary<string, Module>();
-            List<string> boxes = AnswerBoxes(() => modules = Parse(Write(B(0xE0, "68000", "main", 0xE3), ".695"), LoadFileType.IEEE695, out enumNames));
+            List<string> boxes = AnswerBoxes(() => modules = Parse(Write(file, kind), fileType, out enumNames));
             Assert.Null(modules);
-            Assert.Equal(new[] { "Error: Unsupported command (3) at offset 0000000C" }, boxes);
+            Assert.Equal(expected, boxes);
         }
     }
 }
