@@ -1580,7 +1580,7 @@ namespace ASAP2Generator
                         int enumsize;
                         if (type != null)
                         {
-                            enumsize = (type as ASAP2Generator.Ieee695.Enumeration).Size;
+                            enumsize = (type as ASAP2Generator.Ieee695.Enumeration).Constants.Count;
                             consts = (type as ASAP2Generator.Ieee695.Enumeration).Constants.ToArray();
                             for (int enumIndex = 0; enumIndex < enumsize; enumIndex++)
                             {

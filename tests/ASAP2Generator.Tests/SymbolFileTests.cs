@@ -230,8 +230,30 @@ namespace ASAP2Generator.Tests
             }
         }
 
-        // Batch generation (/i, /k, /o): the items of a saved project take their addresses from the
-        // symbol file, keyed "module|symbol" as the symbol tree names them.
+        /// <summary>
+        /// Batch generation (/i, /k, /o) of a saved project with one measurement per original name;
+        /// returns the A2L written.
+        /// </summary>
+        static string Generate(string kind, LoadFileType fileType, params string[] originalNames)
+        {
+            LicenseMgr.nLicenseType = LicenseType.FULL_LICENSE;
+            Project project = new Project { Name = "P1", ModuleName = "M1" };
+            project.ConversionMethods.Add(new ConversionMethod { Name = "cm1", ConversionType = ConversionType.RAT_FUNC, CoefficientB = 1, CoefficientF = 1 });
+            for (int i = 0; i < originalNames.Length; i++)
+            {
+                project.Measurements.Add(new Measurement("m" + i, "m" + i, DataType.UBYTE, 0, 0, 0) { Conversion = "cm1", OriginalName = originalNames[i] });
+            }
+            string prj = Path.GetTempFileName(), a2l = Path.GetTempFileName();
+            new GarraLix.Documents.XmlFileType(typeof(Project), null, "prj", "project").Save(project, prj);
+
+            bool generated = false;
+            Assert.Empty(AnswerBoxes(() => generated = new CmdGenerator().GenerateA2l(fileType, prj, Write(SymbolFile(kind), kind), a2l)));
+            Assert.True(generated);
+            return System.IO.File.ReadAllText(a2l);
+        }
+
+        // The items take their addresses from the symbol file, keyed "module|symbol" as the symbol
+        // tree names them.
         [Theory]
         [InlineData(".695", LoadFileType.IEEE695, "main")]
         [InlineData(".abs", LoadFileType.IEEE695, "main")]
@@ -239,23 +261,17 @@ namespace ASAP2Generator.Tests
         [InlineData(".obj", LoadFileType.OMF166, "main")]
         public void BatchGenerationTakesAddressesFromTheSymbolFile(string kind, LoadFileType fileType, string module)
         {
-            LicenseMgr.nLicenseType = LicenseType.FULL_LICENSE;
-            Project project = new Project { Name = "P1", ModuleName = "M1" };
-            project.ConversionMethods.Add(new ConversionMethod { Name = "cm1", ConversionType = ConversionType.RAT_FUNC, CoefficientB = 1, CoefficientF = 1 });
-            foreach (string name in new[] { "speed", "gain" })
-            {
-                project.Measurements.Add(new Measurement(name, name, DataType.UBYTE, 0, 0, 0) { Conversion = "cm1", OriginalName = module + "|" + name });
-            }
-            string prj = Path.GetTempFileName(), a2l = Path.GetTempFileName();
-            new GarraLix.Documents.XmlFileType(typeof(Project), null, "prj", "project").Save(project, prj);
+            string a2l = Generate(kind, fileType, module + "|speed", module + "|gain");
+            Assert.Contains("ECU_ADDRESS 0x00001000", a2l);
+            Assert.Contains("ECU_ADDRESS 0x00001002", a2l);
+        }
 
-            bool generated = false;
-            List<string> boxes = AnswerBoxes(() => generated = new CmdGenerator().GenerateA2l(fileType, prj, Write(SymbolFile(kind), kind), a2l));
-            Assert.Empty(boxes);
-            Assert.True(generated);
-            string text = System.IO.File.ReadAllText(a2l);
-            Assert.Contains("ECU_ADDRESS 0x00001000", text);
-            Assert.Contains("ECU_ADDRESS 0x00001002", text);
+        // An array element named by an enum constant ("{enum&constant}") is found among all the
+        // constants, also where the enumeration's Size is its byte size (Softune: 2 bytes, 3 constants).
+        [Fact]
+        public void EnumConstantKeysFindEveryConstant()
+        {
+            Assert.Contains("ECU_ADDRESS 0x00001022", Generate(".abs", LoadFileType.IEEE695, "main|tab|tab._{mode_t&C}"));
         }
 
         // An unknown IEEE-695 command, a Softune file with symbols only, a KEIL166 listing with no
