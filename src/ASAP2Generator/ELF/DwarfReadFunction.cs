@@ -126,6 +126,26 @@ namespace ASAP2Generator.ELF
             return u16;
         }
 
+        public static uint get_unsigned_32(byte[] info_ptr, uint start_index)
+        {
+            uint u32 = 0;
+            int count = 4;
+            int index = 0;
+            while (count-- > 0)
+            {
+                if (ByteOrder.LsbOrder)
+                {
+                    u32 += ((uint)info_ptr[start_index++] << index * 8);
+                    index++;
+                }
+                else
+                {
+                    u32 = (u32 << 8) + info_ptr[start_index++];
+                }
+            }
+            return u32;
+        }
+
         public static int get_signed_32(byte[] info_ptr, uint start_index)
         {
             int u32 = 0;
