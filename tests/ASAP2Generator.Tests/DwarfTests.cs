@@ -134,5 +134,81 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new[] { answer }, Answering(() => modules = new MapFileParser().Parse(Data(file), type, out enumTypes, out enumNames)));
             Assert.Null(modules);
         }
+    
+        [Fact]
+        public void DieReadsTheFormsThatGccLeftOut()
+        {
+            // data2, data8, udata, ref1, ref2, ref8, ref_udata, block2, block4, block, strp
+            uint[] forms = { 0x05, 0x07, 0x0f, 0x11, 0x12, 0x14, 0x15, 0x03, 0x04, 0x09, 0x0e };
+            byte[] info = { 0xFF, 0x34, 0x12, 1, 2, 3, 4, 5, 6, 7, 8, 0xE5, 0x8E, 0x26, 0x05, 0x10, 0, 0x20, 0, 0, 0, 0, 0, 0, 0,
+                0x30, 2, 0, 0xAA, 0xBB, 1, 0, 0, 0, 0xCC, 1, 0xDD, 0, 0, 0, 0 };
+            AbrrevInfo abbrev = new AbrrevInfo();
+            abbrev.Tag = 0x24;
+            foreach (uint form in forms) abbrev.Abbrev_attrs.Add(new AbbrevAttribute(3, form));
+            CompileUnit cu = new CompileUnit();
+            cu.OffSet = 0x100;
+            uint processed = 0;
+            DieInfo die = new DieInfo();
+            die.LoadDieInformation(info, 1, null, 0, ref processed, abbrev, cu);
+
+            Assert.Equal((uint)info.Length - 1, processed);
+            Assert.Equal(new ulong[] { 0x1234, 0x0807060504030201, 624485, 0x105, 0x110, 0x120, 0x130 }, die.Attributes.Take(7).Select(a => a.UnsndAttr));
+            Assert.Equal(new[] { "AABB", "CC", "DD" }, die.Attributes.Skip(7).Take(3).Select(a => BitConverter.ToString(a.BlkAttr).Replace("-", "")));
+            Assert.Null(die.Attributes[10].StrAttr);
+
+            abbrev.Abbrev_attrs.Add(new AbbrevAttribute(3, 0x20));
+            Assert.Contains("0x20", Assert.Throws<Exception>(() => new DieInfo().LoadDieInformation(info, 1, null, 0, ref processed, abbrev, cu)).Message);
+        }
+    
+        /// <summary>
+        /// With no symbol path the project's own file (ti.out, COFF) is read, whatever type is
+        /// passed.
+        /// </summary>
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void GenerateA2lTakesAddressesAndOpenTypesFromTheSymbols(bool projectNamesTheSymbolFile)
+        {
+            LicenseMgr.nLicenseType = LicenseType.FULL_LICENSE;
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(dir);
+            Project project = new Project();
+            project.Name = "P";
+            project.ModuleName = "M";
+            project.AssociatedFileName = Data("ti.out");
+            project.AssociatedFiletype = LoadFileType.COFF;
+            ConversionMethod identity = new ConversionMethod();
+            identity.Name = "ID";
+            identity.ConversionType = ConversionType.RAT_FUNC;
+            identity.CoefficientB = identity.CoefficientF = 1;
+            project.ConversionMethods.Add(identity);
+            Measurement open = new Measurement("m_gf", "gf", DataType.UBYTE);
+            open.LowerLimit = open.UpperLimit = 0;
+            open.OriginalName = "mod1.c|gf";
+            Measurement typed = new Measurement("m_y", "grec.y", DataType.UWORD);
+            typed.OriginalName = "mod1.c|grec|y";
+            Characteristic value = new Characteristic("c_counter", "counter", CharacteristicType.VALUE, DataType.UBYTE);
+            value.LowerLimit = value.UpperLimit = 0;
+            value.OriginalName = "counter";
+            foreach (Item item in new Item[] { open, typed, value }) item.Conversion = "ID";
+            project.Measurements.Add(open);
+            project.Measurements.Add(typed);
+            project.Characteristics.Add(value);
+            string prj = Path.Combine(dir, "p.prj"), a2l = Path.Combine(dir, "out.a2l");
+            new GarraLix.Documents.XmlFileType(typeof(Project), null, "prj", "project").Save(project, prj);
+
+            bool done = false;
+            Assert.Empty(Answering(() => done = projectNamesTheSymbolFile
+                ? new CmdGenerator().GenerateA2l(LoadFileType.ELF, prj, null, a2l)
+                : new CmdGenerator().GenerateA2l(LoadFileType.ELF, prj, Data("dwarf4.elf"), a2l)));
+            Assert.True(done);
+            string text = System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(a2l), @"\s+", " ");
+            Directory.Delete(dir, true);
+            // type open: taken from the symbol; type set: kept; a member at its offset
+            Assert.Contains("/begin MEASUREMENT m_gf \"\" FLOAT32_IEEE ID", text);
+            Assert.Contains("ECU_ADDRESS 0x0804C010", text);
+            Assert.Contains("/begin MEASUREMENT m_y \"\" UWORD ID 0 0 0 65535 ECU_ADDRESS 0x0804C038", text);
+            Assert.Contains("/begin CHARACTERISTIC c_counter \"\" VALUE 0x0804C054 __ULONG_S", text);
+        }
     }
 }
