@@ -19,7 +19,6 @@ using DevExpress.XtraEditors.Drawing;
 
 using ASAP2Generator;
 using ASAP2Generator.Ieee695;
-using ASAP2Generator.Ieee695.Specification;
 using DataType = ASAP2Generator.DataType;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid;

@@ -396,10 +396,10 @@ namespace ASAP2Generator
                 name = string.Format("{0}_{1}", variable.Name, name);
                 variable = variable.ParentVarialbe;
             }
-            // The module prefix is added only for the complete name type and only when the
+            // The module prefix is added only for the full name type and only when the
             // NO_MODULE bit is clear in FileTypeUpdate.UpdateMode. Example: module "ECU", parent
             // "S", name "x" gives "ECU_S_x".
-            if ((nameType == DefaultNameType.TYPE_NAME_COMPLETE) && ((FileTypeUpdate.UpdateMode & UpdateType.NO_MODULE) == 0))
+            if ((nameType == DefaultNameType.TYPE_NAME_FULL) && ((FileTypeUpdate.UpdateMode & UpdateType.NO_MODULE) == 0))
             {
                 name = string.Format("{0}_{1}", moduleName, name);
             }

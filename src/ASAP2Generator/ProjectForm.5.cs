@@ -17,7 +17,6 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using ASAP2Generator.Ieee695;
-using ASAP2Generator.RuleEngine;
 using GarraLix.Documents;
 using Variable= ASAP2Generator.Ieee695.Variable;
 using Module=ASAP2Generator.Ieee695.Module;
@@ -686,7 +685,7 @@ namespace ASAP2Generator
             if ((nodeType is Aggregate) || (nodeType is CArray))
                 hasChild = true;
 
-            if (ShowMode == TreeModeOption.TREE_MODE)
+            if (ShowMode == ShowModeEnum.TreeMode)
                 ShowTreeNode(hasChild);
             else
                 ShowFlatMode(hasChild);

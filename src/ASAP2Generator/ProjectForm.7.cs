@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraEditors;
 using GarraLix.Documents;
 using ASAP2Generator.Ieee695;
-using ASAP2Generator.EnumUtility;
 
 namespace ASAP2Generator
 {
@@ -498,7 +497,7 @@ namespace ASAP2Generator
                 IList<Group> datas = groupGridView.DataSource as IList<Group>;
                 // The properties of the first matching group are opened. Its subgroup tab is then
                 // set to show the kind of reference that was searched for.
-                EditProperties(datas[groupGridView.GetDataSourceRowIndex(groupInds[0])]);
+                EditProperties(new Group[] { datas[groupGridView.GetDataSourceRowIndex(groupInds[0])] });
 
                 if (type == 0)
                     subgroupTabControl.SelectedTabPage = refMeasurementTabPage;

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using ASAP2Generator.Aml.Unifor;
-using ASAP2Generator.Asap2;
 using DevExpress.Data;
 using DevExpress.Data.Filtering;
 using PrineTro;
@@ -14,16 +12,12 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using GarraLix.Documents;
-using GarraLix.WinUi.Grid;
 using GarraLix.IO;
 using ASAP2Generator.SoftuneAbsParse;
 using ASAP2Generator.Ieee695;
-using GarraLix.Util;
 using System.Reflection;
 using System.Collections;
-using ASAP2Priorities;
 using System.Diagnostics.CodeAnalysis;
-using GarraLix.WinUi.TreeView;
 
 namespace ASAP2Generator
 {
@@ -71,6 +65,16 @@ namespace ASAP2Generator
             public TreeListNode node;
             public Ieee695.Module module;
             public Ieee695.Variable variable;
+        }
+
+        /// <summary>
+        /// The reference lists of a group, in the order UpdateGroupElement numbers them.
+        /// </summary>
+        public enum GroupElementKind
+        {
+            Measurement,
+            Characteristic,
+            Group
         }
 
         public enum grouppanelselected

@@ -16,9 +16,7 @@ using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Layout;
 
 using GarraLix.Documents;
-using GarraLix.Utilities;
 
-using ASAP2Generator.Forms;
 
 using System.Reflection;
 
