@@ -172,35 +172,17 @@ namespace ASAP2Generator.Tests
             LicenseMgr.nLicenseType = LicenseType.FULL_LICENSE;
             string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             Directory.CreateDirectory(dir);
-            Project project = new Project();
-            project.Name = "P";
-            project.ModuleName = "M";
-            project.AssociatedFileName = Data("ti.out");
-            project.AssociatedFiletype = LoadFileType.COFF;
-            ConversionMethod identity = new ConversionMethod();
-            identity.Name = "ID";
-            identity.ConversionType = ConversionType.RAT_FUNC;
-            identity.CoefficientB = identity.CoefficientF = 1;
-            project.ConversionMethods.Add(identity);
-            Measurement open = new Measurement("m_gf", "gf", DataType.UBYTE);
-            open.LowerLimit = open.UpperLimit = 0;
-            open.OriginalName = "mod1.c|gf";
-            Measurement typed = new Measurement("m_y", "grec.y", DataType.UWORD);
-            typed.OriginalName = "mod1.c|grec|y";
-            Characteristic value = new Characteristic("c_counter", "counter", CharacteristicType.VALUE, DataType.UBYTE);
-            value.LowerLimit = value.UpperLimit = 0;
-            value.OriginalName = "counter";
-            foreach (Item item in new Item[] { open, typed, value }) item.Conversion = "ID";
-            project.Measurements.Add(open);
-            project.Measurements.Add(typed);
-            project.Characteristics.Add(value);
+            Project project = new Project { Name = "P", ModuleName = "M", AssociatedFileName = Data("ti.out"), AssociatedFiletype = LoadFileType.COFF };
+            project.ConversionMethods.Add(new ConversionMethod { Name = "ID", ConversionType = ConversionType.RAT_FUNC, CoefficientB = 1, CoefficientF = 1 });
+            // limits left equal: the type is open
+            project.Measurements.Add(new Measurement("m_gf", "gf", DataType.UBYTE) { LowerLimit = 0, UpperLimit = 0, OriginalName = "mod1.c|gf", Conversion = "ID" });
+            project.Measurements.Add(new Measurement("m_y", "grec.y", DataType.UWORD) { OriginalName = "mod1.c|grec|y", Conversion = "ID" });
+            project.Characteristics.Add(new Characteristic("c_counter", "counter", CharacteristicType.VALUE, DataType.UBYTE) { LowerLimit = 0, UpperLimit = 0, OriginalName = "counter", Conversion = "ID" });
             string prj = Path.Combine(dir, "p.prj"), a2l = Path.Combine(dir, "out.a2l");
             new GarraLix.Documents.XmlFileType(typeof(Project), null, "prj", "project").Save(project, prj);
 
             bool done = false;
-            Assert.Empty(Answering(() => done = projectNamesTheSymbolFile
-                ? new CmdGenerator().GenerateA2l(LoadFileType.ELF, prj, null, a2l)
-                : new CmdGenerator().GenerateA2l(LoadFileType.ELF, prj, Data("dwarf4.elf"), a2l)));
+            Assert.Empty(Answering(() => done = new CmdGenerator().GenerateA2l(LoadFileType.ELF, prj, projectNamesTheSymbolFile ? null : Data("dwarf4.elf"), a2l)));
             Assert.True(done);
             string text = System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(a2l), @"\s+", " ");
             Directory.Delete(dir, true);
