@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using ASAP2Generator;
@@ -14,11 +13,9 @@ using Module = ASAP2Generator.Ieee695.Module;
 namespace ASAP2Generator.Tests
 {
     /// <summary>
-    /// Symbol files written by hand from the record layouts the parsers read. The parsers keep
-    /// static state (MapFileParser.WordLength, FileTypeUpdate.UpdateMode), so these run in one
-    /// collection.
+    /// IEEE-695, Softune .abs, KEIL166 and OMF166 symbol files, written by hand from the record
+    /// layouts the parsers read.
     /// </summary>
-    [Collection("Symbol files")]
     public class SymbolFileTests
     {
         /// <summary>Bytes from parts: an int is one byte, a string is length-prefixed, a byte[] is copied.</summary>
@@ -39,32 +36,6 @@ namespace ASAP2Generator.Tests
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + extension);
             System.IO.File.WriteAllBytes(path, data);
             return path;
-        }
-
-        /// <summary>
-        /// Runs the action with an open owner window, closes each message box it shows and returns
-        /// their captions and texts ("caption: text").
-        /// </summary>
-        static List<string> AnswerBoxes(Action action)
-        {
-            List<string> boxes = new List<string>();
-            using (Form owner = new Form())
-            using (Timer timer = new Timer { Interval = 20 })
-            {
-                owner.Show();
-                timer.Tick += delegate
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                        boxes.Add(box.Text + ": " + (text == null ? "" : text.GetValue(box)));
-                        box.Close();
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return boxes;
         }
 
         static Dictionary<string, Module> Parse(string path, LoadFileType fileType, out List<string> enumNames)
@@ -132,7 +103,7 @@ namespace ASAP2Generator.Tests
             List<string> enumNames = null;
             Dictionary<string, Module> modules = null;
             byte[] file = kind == ".abs" ? SoftuneFile() : Ieee695File();
-            Assert.Empty(AnswerBoxes(() => modules = Parse(Write(file, kind), LoadFileType.IEEE695, out enumNames)));
+            Assert.Empty(DwarfTests.Answering(() => modules = Parse(Write(file, kind), LoadFileType.IEEE695, out enumNames)));
             Module main = modules.Values.Single();
             Assert.Equal("main", main.Name);
             Assert.Equal(new[] { "speed", "gain", "cfg", "tab", "mode" }, main.TreeVariables.Values.Select(v => v.Name));
@@ -170,7 +141,7 @@ namespace ASAP2Generator.Tests
         {
             List<string> enumNames = null;
             Dictionary<string, Module> modules = null;
-            Assert.Empty(AnswerBoxes(() => modules = Parse(Write(Keil166Map(), ".map"), LoadFileType.KEIL166, out enumNames)));
+            Assert.Empty(DwarfTests.Answering(() => modules = Parse(Write(Keil166Map(), ".map"), LoadFileType.KEIL166, out enumNames)));
             Module module = modules.Values.Single();
             Assert.Equal(new[] { "speed:1000", "gain:1002", "ready:FD00" },
                 module.TreeVariables.Values.Select(v => v.Name + ":" + v.Address.ToString("X")));
@@ -207,7 +178,7 @@ namespace ASAP2Generator.Tests
         {
             List<string> enumNames = null;
             Dictionary<string, Module> modules = null;
-            Assert.Empty(AnswerBoxes(() => modules = Parse(Write(Omf166File(), ".obj"), LoadFileType.OMF166, out enumNames)));
+            Assert.Empty(DwarfTests.Answering(() => modules = Parse(Write(Omf166File(), ".obj"), LoadFileType.OMF166, out enumNames)));
             Module main = modules["main"];
             Assert.Equal(new[] { "speed:1000", "gain:1002", "cfg:1010", "tab:1020", "grid:1040", "far:3FF0" },
                 main.TreeVariables.Values.Select(v => v.Name + ":" + v.Address.ToString("X")));
@@ -247,7 +218,7 @@ namespace ASAP2Generator.Tests
             new GarraLix.Documents.XmlFileType(typeof(Project), null, "prj", "project").Save(project, prj);
 
             bool generated = false;
-            Assert.Empty(AnswerBoxes(() => generated = new CmdGenerator().GenerateA2l(fileType, prj, Write(SymbolFile(kind), kind), a2l)));
+            Assert.Empty(DwarfTests.Answering(() => generated = new CmdGenerator().GenerateA2l(fileType, prj, Write(SymbolFile(kind), kind), a2l)));
             Assert.True(generated);
             return System.IO.File.ReadAllText(a2l);
         }
@@ -277,10 +248,10 @@ namespace ASAP2Generator.Tests
         // An unknown IEEE-695 command, a Softune file with symbols only, a KEIL166 listing with no
         // symbol table, an OMF166 record with a bad check byte.
         [Theory]
-        [InlineData(".695", LoadFileType.IEEE695, "Error: Unsupported command (3) at offset 0000000C")]
-        [InlineData(".abs", LoadFileType.IEEE695, "Error: This file only include symbols and addresses!", "Error: No debugging information found")]
-        [InlineData(".map", LoadFileType.KEIL166, "Error: Failed to Load KEIL 166 map file ")]
-        [InlineData(".obj", LoadFileType.OMF166, "Error: Failed to Load OMF 166 map file ", "Error: No debugging information found")]
+        [InlineData(".695", LoadFileType.IEEE695, "Unsupported command (3) at offset 0000000C")]
+        [InlineData(".abs", LoadFileType.IEEE695, "This file only include symbols and addresses!", "No debugging information found")]
+        [InlineData(".map", LoadFileType.KEIL166, "Failed to Load KEIL 166 map file ")]
+        [InlineData(".obj", LoadFileType.OMF166, "Failed to Load OMF 166 map file ", "No debugging information found")]
         public void MalformedFilesMeetTheErrorAnswer(string kind, LoadFileType fileType, params string[] expected)
         {
             byte[] file = kind == ".695" ? B(0xE0, "68000", "main", 0xE3)
@@ -289,7 +260,7 @@ namespace ASAP2Generator.Tests
                 : B(0x80, 2, 0, 0, 0);
             List<string> enumNames;
             Dictionary<string, Module> modules = new Dictionary<string, Module>();
-            List<string> boxes = AnswerBoxes(() => modules = Parse(Write(file, kind), fileType, out enumNames));
+            List<string> boxes = DwarfTests.Answering(() => modules = Parse(Write(file, kind), fileType, out enumNames));
             Assert.Null(modules);
             Assert.Equal(expected, boxes);
         }
