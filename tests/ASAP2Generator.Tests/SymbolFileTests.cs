@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Windows.Forms;
 using ASAP2Generator;
 using ASAP2Generator.Ieee695;
 using Xunit;
@@ -51,7 +50,7 @@ namespace ASAP2Generator.Tests
 
         // IEEE-695: MB, a type block (BB1: names, enum, struct, array types), a variable block
         // (BB3: NN name, ATN type, ASN address), BE, ME.
-        internal static byte[] Ieee695File()
+        static byte[] Ieee695File()
         {
             return B(0xE0, "68000", "main",
                 0xF8, 1, 0, "main",
@@ -78,7 +77,7 @@ namespace ASAP2Generator.Tests
         // Softune .abs: II, HD (segmented, 2-byte addresses, shift 4), UN with its SC section
         // 0x0001:0x0FF0 = 0x1000, DUN, base types (DBT), struct and enum blocks (DMB with member,
         // constant and tag DSY records), variables (DSY), an array (DAR) and a pointer (DPT, dropped).
-        internal static byte[] SoftuneFile()
+        static byte[] SoftuneFile()
         {
             return B(Rec(0x00, 2, 2, 1, 1, 0, 0),
                 Rec(0x04, 0, 0, new byte[14], 0, 1, 0, 0, 0, 0, "lnk", 0, 8, 1, 2, 0, 0, 4, 1, 0, 1, 0, 0, "main", "cpu"),
@@ -121,7 +120,7 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new[] { "mode_t" }, enumNames);
         }
 
-        internal static byte[] Keil166Map()
+        static byte[] Keil166Map()
         {
             return Encoding.ASCII.GetBytes(string.Join("\n",
                 "L166 LINKER/LOCATER V5.25", "SYMBOL TABLE OF MODULE:  03a (MAIN)", "",
@@ -159,7 +158,7 @@ namespace ASAP2Generator.Tests
         // OMF166: module header, type definitions (0x80 uchar[10], 0x81 short[2][3], 0x82 struct with
         // its member list in 0x83), symbols at frame 0 (variables and a procedure), a 16K-bank frame
         // with a subtracted offset, and a 0xB6 record whose flag skips it.
-        internal static byte[] Omf166File()
+        static byte[] Omf166File()
         {
             return B(Omf(0x80, "main"),
                 Omf(0xF0, 0x22, 1, 0, 67, 0, 10, 0, 0, 0),
