@@ -15,9 +15,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
 using GarraLix.Documents;
-using GarraLix.Utilities;
 
-using ASAP2Generator.Forms;
 
 using System.Reflection;
 
