@@ -1,12 +1,4 @@
 using System.ComponentModel;
-using DevExpress.XtraEditors.Controls;
-using System.Collections.Generic;
-using System.Windows.Forms;
-using System;
-using ASAP2Generator.Ieee695;
-using DevExpress.XtraTreeList.Nodes;
-using ASAP2Generator.SoftuneAbsParse;
-using GarraLix.IO;
 
 
 namespace ASAP2Generator

@@ -1,7 +1,3 @@
-using System;
-using System.Windows.Forms;
-using System.Runtime.InteropServices;
-using System.ComponentModel;
 using Microsoft.Win32;
 using System.Threading;
 using DevExpress.XtraBars;
