@@ -27,9 +27,10 @@ namespace ASAP2Generator.Tests
 
         /// <summary>
         /// Runs action with a window open (MapFileParser names Application.OpenForms[0] as the
-        /// boxes' owner) and closes each message box it shows; returns the boxes' texts.
+        /// boxes' owner) and closes each message box it shows, leaving the window keep open;
+        /// returns the boxes' texts.
         /// </summary>
-        internal static List<string> Answering(Action action)
+        internal static List<string> Answering(Action action, Form keep = null)
         {
             List<string> texts = new List<string>();
             using (Form owner = new Form())
@@ -39,7 +40,7 @@ namespace ASAP2Generator.Tests
                 timer.Interval = 50;
                 timer.Tick += delegate
                 {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != owner).ToList())
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != owner && f != keep).ToList())
                     {
                         FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         texts.Add(text != null ? (string)text.GetValue(box) : box.Text);
