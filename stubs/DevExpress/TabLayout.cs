@@ -98,7 +98,7 @@ namespace DevExpress.XtraLayout
             base.OnPaint(e);
             foreach (LayoutControlItem item in Items)
                 if (item.TextVisible)
-                    TextRenderer.DrawText(e.Graphics, item.Text, Font, new Rectangle(item.Location.X + Gap, item.Location.Y + Gap, item.TextSize.Width, item.TextSize.Height), ForeColor, TextFormatFlags.VerticalCenter);
+                    TextRenderer.DrawText(e.Graphics, item.Text, Font, new Rectangle(item.Location.X + Gap, item.Location.Y + Gap, item.TextSize.Width, item.TextSize.Height), ForeColor, TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine | TextFormatFlags.NoClipping);
         }
 
         void ISupportInitialize.BeginInit() { }
