@@ -43,6 +43,7 @@ namespace ASAP2Generator.Tests
             form.ShowDialog();
             Assert.Equal(LicenseType.NO_LICENSE, LicenseMgr.nLicenseType);
             Assert.False(File.Exists(a2l));
+            Directory.Delete(Path.GetDirectoryName(a2l), true);
         }
 
         /// <summary>
@@ -64,6 +65,7 @@ namespace ASAP2Generator.Tests
             Assert.Empty(Answering(() => form.ShowDialog(), form));
             Assert.Equal(100, Field<ProgressBarControl>(form, "progressBar").Position);
             Assert.Contains("/begin MEASUREMENT m_gf", File.ReadAllText(a2l));
+            Directory.Delete(Path.GetDirectoryName(a2l), true);
         }
 
         static InterfaceDataForm IfDataEditor(InterfaceData edited, List<InterfaceData> itemList, List<InterfaceData> history)
@@ -154,7 +156,7 @@ namespace ASAP2Generator.Tests
         [Fact]
         public void RecentFilesSurviveInTheRegistry()
         {
-            string key = @"Software\ASAP2GeneratorTests\" + Guid.NewGuid().ToString("N");
+            string key = @"Software\ASAP2GeneratorTests\Recent";
             DevPopRecentFile saved = RecentList(new PopupMenu(new Container()), 5, key, false);
             saved.AddNewItem(new RecentFileData("/p/a.prj", "Project"));
             saved.AddNewItem(new RecentFileData("/p/b.prj", "Project"));
@@ -162,7 +164,7 @@ namespace ASAP2Generator.Tests
 
             PopupMenu menu = new PopupMenu(new Container());
             RecentList(menu, 5, key, true);
-            Registry.CurrentUser.DeleteSubKeyTree(key);
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\ASAP2GeneratorTests");
             Assert.Equal(new[] { "/p/b.prj", "/p/a.prj" }, Files(menu));
         }
     }
