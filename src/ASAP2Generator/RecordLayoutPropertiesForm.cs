@@ -1,13 +1,21 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using GarraLix.PropertyBindings;
+using GarraLix.Validators;
 
 namespace ASAP2Generator
 {
     /// <summary>
-    /// Edits the properties of one RecordLayout or of several together.
+    /// Edits the properties of one RecordLayout or of several together: the name (one layout only)
+    /// and the FNC_VALUES and AXIS_PTS_X entries, each present while its box is checked.
     /// </summary>
     public partial class RecordLayoutPropertiesForm : XtraForm
     {
+        private List<IPropertyBinding> bindings = new List<IPropertyBinding>();
+
         public RecordLayoutPropertiesForm(RecordLayout item, string title, Dictionary<string, object> usedNames, List<string> reservedWords)
             : this(new RecordLayout[] { item }, title, usedNames, reservedWords)
         {
@@ -15,7 +23,71 @@ namespace ASAP2Generator
 
         public RecordLayoutPropertiesForm(RecordLayout[] items, string title, Dictionary<string, object> usedNames, List<string> reservedWords)
         {
+            InitializeComponent();
             Text = title;
+            bool multi = items.Length > 1;
+            fncDataTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(DataType)));
+            axisDataTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(DataType)));
+            fncIndexModeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(IndexMode)));
+            axisIndexOrderEdit.Properties.Items.AddRange(Enum.GetNames(typeof(IndexOrder)));
+            fncAddressTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(AddressType)));
+            axisAddressTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(AddressType)));
+
+            StringPropertyBinding name = new StringPropertyBinding(items, "Name", nameEdit, false, new Asap2IdentifierValidator(nameEdit, "The name is not a valid ASAP2 identifier", false));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, usedNames, "The name is already in use"));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The name is an ASAP2 reserved word"));
+            bindings.Add(name);
+
+            Type fnc = typeof(FunctionValuesRecordLayoutElement);
+            PropertyGroupBinding functionValues = new PropertyGroupBinding(items, "FunctionValues", functionValuesCheck);
+            functionValues.PropertyBindings.Add(new Int32PropertyBinding(fnc.GetProperty("Position"), fncPositionEdit, new Int32Validator(fncPositionEdit, "The FNC_VALUES position must be a positive integer", 10, 1, int.MaxValue, multi)));
+            functionValues.PropertyBindings.Add(new EnumPropertyBinding(fnc.GetProperty("DataType"), fncDataTypeEdit));
+            functionValues.PropertyBindings.Add(new EnumPropertyBinding(fnc.GetProperty("IndexMode"), fncIndexModeEdit));
+            functionValues.PropertyBindings.Add(new EnumPropertyBinding(fnc.GetProperty("AddressType"), fncAddressTypeEdit));
+            bindings.Add(functionValues);
+
+            Type axis = typeof(AxisPointsXyzRecordLayoutElement);
+            PropertyGroupBinding axisPointsX = new PropertyGroupBinding(items, "AxisPointsX", axisPointsXCheck);
+            axisPointsX.PropertyBindings.Add(new Int32PropertyBinding(axis.GetProperty("Position"), axisPositionEdit, new Int32Validator(axisPositionEdit, "The AXIS_PTS_X position must be a positive integer", 10, 1, int.MaxValue, multi)));
+            axisPointsX.PropertyBindings.Add(new EnumPropertyBinding(axis.GetProperty("DataType"), axisDataTypeEdit));
+            axisPointsX.PropertyBindings.Add(new EnumPropertyBinding(axis.GetProperty("IndexOrder"), axisIndexOrderEdit));
+            axisPointsX.PropertyBindings.Add(new EnumPropertyBinding(axis.GetProperty("AddressType"), axisAddressTypeEdit));
+            bindings.Add(axisPointsX);
+
+            foreach (IPropertyBinding binding in bindings)
+            {
+                binding.Write();
+            }
+        }
+
+        /// <summary>
+        /// Every binding is validated first; any error is shown and keeps the dialog open, else all
+        /// values are written back.
+        /// </summary>
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            ValidationSummary summary = new ValidationSummary();
+            foreach (IPropertyBinding binding in bindings)
+            {
+                try
+                {
+                    binding.Validate();
+                }
+                catch (ValidationException ex)
+                {
+                    summary.Errors.Add(ex);
+                }
+            }
+            if (summary.Errors.Count > 0)
+            {
+                MessageBox.Show(summary.ToString(), "Error", MessageBoxButtons.OK);
+                this.DialogResult = DialogResult.None;
+                return;
+            }
+            foreach (IPropertyBinding binding in bindings)
+            {
+                binding.Read();
+            }
         }
     }
 }

@@ -28,6 +28,9 @@ namespace ASAP2Generator
         {
             System.Data.DataView dv = ((GridControl)Control).DataSource as System.Data.DataView;
             DataTable dt = dv.Table;
+            // With several tables, an empty grid leaves their rows as they are, as empty text does
+            // in the other bindings.
+            if (dt.Rows.Count == 0 && Array.Length > 1) return;
             foreach (var VConvTbl in (Data as VerbalConversionTable[]))
             {
                 VConvTbl.Values.Clear();

@@ -1,13 +1,21 @@
+using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using GarraLix.PropertyBindings;
+using GarraLix.Validators;
 
 namespace ASAP2Generator
 {
     /// <summary>
-    /// Edits the properties of one VerbalConversionTable or of several together.
+    /// Edits the properties of one VerbalConversionTable or of several together, with its rows in a
+    /// grid: each row's input is one number or a range "low,high".
     /// </summary>
     public partial class VerbalConversionTableForm : XtraForm
     {
+        private List<IPropertyBinding> bindings = new List<IPropertyBinding>();
+
         public VerbalConversionTableForm(VerbalConversionTable item, string title, Dictionary<string, object> usedNames, List<string> reservedWords)
             : this(new VerbalConversionTable[] { item }, title, usedNames, reservedWords)
         {
@@ -15,16 +23,84 @@ namespace ASAP2Generator
 
         public VerbalConversionTableForm(VerbalConversionTable[] items, string title, Dictionary<string, object> usedNames, List<string> reservedWords)
         {
+            InitializeComponent();
             Text = title;
+            // TableValueBinding asks the grid's Tag whether outputs must be numbers.
+            valuesGrid.Tag = numericalCheck;
+
+            StringPropertyBinding name = new StringPropertyBinding(items, "Name", nameEdit, false, new Asap2IdentifierValidator(nameEdit, "The name is not a valid ASAP2 identifier", false));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, usedNames, "The name is already in use"));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The name is an ASAP2 reserved word"));
+            bindings.Add(name);
+            bindings.Add(new StringPropertyBinding(items, "LongIdentifier", longIdentifierEdit));
+            bindings.Add(new StringPropertyBinding(items, "DefaultValue", defaultValueEdit));
+            bindings.Add(new BoolPropertyBinding(items, "Numerical", numericalCheck));
+            bindings.Add(new BoolPropertyBinding(items, "Interpolation", interpolationCheck));
+            bindings.Add(new TableValueBinding(items, "Values", valuesGrid));
+
+            foreach (IPropertyBinding binding in bindings)
+            {
+                binding.Write();
+            }
         }
 
         /// <summary>
-        /// Reads a table row's input: one number, or a range "low-high".
+        /// Reads a table row's input: one number, or a range "low,high" with low not above high.
+        /// A single number gives it as both ends.
         /// </summary>
         public static bool GenInputPair(string input, out int in1, out int in2)
         {
-            in1 = in2 = 0;
-            return false;
+            string[] parts = (input ?? "").Split(',');
+            in2 = 0;
+            if (parts.Length > 2 || !int.TryParse(parts[0], out in1))
+            {
+                in1 = 0;
+                return false;
+            }
+            in2 = in1;
+            return parts.Length == 1 || (int.TryParse(parts[1], out in2) && in1 <= in2);
+        }
+
+        private void removeRowButton_Click(object sender, EventArgs e)
+        {
+            DataView view = (DataView)valuesGrid.DataSource;
+            int[] rows = valuesGridView.GetSelectedRows();
+            for (int i = rows.Length - 1; i >= 0; i--)
+            {
+                view.Table.Rows.Remove(view[rows[i]].Row);
+            }
+            valuesGrid.RefreshDataSource();
+        }
+
+        /// <summary>
+        /// Every binding is validated first; any error is shown and keeps the dialog open, else all
+        /// values are written back.
+        /// </summary>
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            valuesGrid.EndEdit();
+            ValidationSummary summary = new ValidationSummary();
+            foreach (IPropertyBinding binding in bindings)
+            {
+                try
+                {
+                    binding.Validate();
+                }
+                catch (ValidationException ex)
+                {
+                    summary.Errors.Add(ex);
+                }
+            }
+            if (summary.Errors.Count > 0)
+            {
+                MessageBox.Show(summary.ToString(), "Error", MessageBoxButtons.OK);
+                this.DialogResult = DialogResult.None;
+                return;
+            }
+            foreach (IPropertyBinding binding in bindings)
+            {
+                binding.Read();
+            }
         }
     }
 }
