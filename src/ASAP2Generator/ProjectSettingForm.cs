@@ -1,16 +1,125 @@
+using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using GarraLix.PropertyBindings;
+using GarraLix.Validators;
 
 namespace ASAP2Generator
 {
     /// <summary>
     /// Edits the project's generation settings: names, protocol with its ids and events, byte order
-    /// and addresses.
+    /// and addresses. The events are edited as copies and replace the list only on OK.
     /// </summary>
     public partial class ProjectSettingForm : XtraForm
     {
+        private List<IPropertyBinding> bindings = new List<IPropertyBinding>();
+        private Project project;
+        private List<Event> events;
+        private BindingList<Event> editedEvents = new BindingList<Event>();
+
         public ProjectSettingForm(Project project, List<string> reservedWords, List<Event> events)
         {
+            InitializeComponent();
+            this.project = project;
+            this.events = events;
+            protocolEdit.Properties.Items.AddRange(Enum.GetNames(typeof(Project.CALIBRATION_PROTOCOL)));
+            byteOrderEdit.Properties.Items.AddRange(Enum.GetNames(typeof(ByteOrder)));
+            daqTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(DaqType)));
+            defaultDataTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(DataType)));
+            defaultFloatEdit.Properties.Items.AddRange(Enum.GetNames(typeof(DefaultFloat)));
+            defaultIndexModeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(IndexMode)));
+            nameTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(DefaultNameType)));
+
+            StringPropertyBinding name = new StringPropertyBinding(project, "Name", nameEdit, true, new Asap2IdentifierValidator(nameEdit, "The project name is not a valid ASAP2 identifier", false));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The project name is an ASAP2 reserved word"));
+            bindings.Add(name);
+            bindings.Add(new StringPropertyBinding(project, "Description", descriptionEdit));
+            StringPropertyBinding module = new StringPropertyBinding(project, "ModuleName", moduleNameEdit, true, new Asap2IdentifierValidator(moduleNameEdit, "The module name is not a valid ASAP2 identifier", false));
+            module.Validators.Add(new UniqueValueValidator(moduleNameEdit, reservedWords, "The module name is an ASAP2 reserved word"));
+            bindings.Add(module);
+            bindings.Add(new StringPropertyBinding(project, "ModuleDescription", moduleDescriptionEdit));
+            bindings.Add(new EnumPropertyBinding(project, "ByteOrder", byteOrderEdit));
+            bindings.Add(new HexInt32PropertyBinding(project, "GlobalOffsetAddress", globalOffsetEdit, true, new Int32Validator(globalOffsetEdit, "The global offset address must be a number", false)));
+            bindings.Add(new EnumPropertyBinding(project, "DefaultDatatype", defaultDataTypeEdit));
+            bindings.Add(new StringPropertyBinding(project, "DefaultFormat", defaultFormatEdit, true, new FormatValidator(defaultFormatEdit, "The default format must look like %8.3", true)));
+            bindings.Add(new EnumPropertyBinding(project, "DefaultFloat", defaultFloatEdit));
+            bindings.Add(new EnumPropertyBinding(project, "DefaultIndexMode", defaultIndexModeEdit));
+            bindings.Add(new EnumPropertyBinding(project, "NameType", nameTypeEdit));
+            bindings.Add(new StringPropertyBinding(project, "DefaultConversionMethodName", defaultConversionEdit, true, new Asap2IdentifierValidator(defaultConversionEdit, "The default conversion method is not a valid ASAP2 identifier", true)));
+            // The protocol is read before the seed and key field, which it picks the store of.
+            bindings.Add(new EnumPropertyBinding(project, "Protocol", protocolEdit));
+            bindings.Add(new HexInt32PropertyBinding(project, "CRO", croEdit, true, new Int32Validator(croEdit, "CRO must be a number", false)));
+            bindings.Add(new HexInt32PropertyBinding(project, "DTO", dtoEdit, true, new Int32Validator(dtoEdit, "DTO must be a number", false)));
+            bindings.Add(new HexInt32PropertyBinding(project, "StationAddress", stationAddressEdit, true, new Int32Validator(stationAddressEdit, "The station address must be a number", false)));
+            bindings.Add(new StringPropertyBinding(project, "CcpCalOrXcpDll", calSecurityEdit));
+            bindings.Add(new StringPropertyBinding(project, "DaqSecurity", daqSecurityEdit));
+            bindings.Add(new StringPropertyBinding(project, "PgmSecurity", pgmSecurityEdit));
+            bindings.Add(new EnumPropertyBinding(project, "DaqType", daqTypeEdit));
+            bindings.Add(new StringPropertyBinding(project, "A2mlSection", a2mlEdit));
+
+            foreach (IPropertyBinding binding in bindings)
+            {
+                binding.Write();
+            }
+            foreach (Event item in events)
+            {
+                editedEvents.Add(new Event { EventName = item.EventName, ShortName = item.ShortName, EventNumber = item.EventNumber, Period = item.Period, SampleRate = item.SampleRate });
+            }
+            eventsGrid.DataSource = editedEvents;
+        }
+
+        /// <summary>
+        /// The seed and key field shows CCP's calibration key or XCP's DLL, as the chosen protocol
+        /// stores it.
+        /// </summary>
+        private void protocolEdit_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            calSecurityEdit.Text = protocolEdit.SelectedIndex == (int)Project.CALIBRATION_PROTOCOL.CCP ? project.CalSecurity : project.SecurityDll;
+        }
+
+        private void removeEventButton_Click(object sender, EventArgs e)
+        {
+            int[] rows = eventsGridView.GetSelectedRows();
+            for (int i = rows.Length - 1; i >= 0; i--)
+            {
+                editedEvents.RemoveAt(rows[i]);
+            }
+            eventsGrid.RefreshDataSource();
+        }
+
+        /// <summary>
+        /// Every binding is validated first; any error is shown and keeps the dialog open, else all
+        /// values and the events are written back.
+        /// </summary>
+        private void okButton_Click(object sender, EventArgs e)
+        {
+            eventsGrid.EndEdit();
+            ValidationSummary summary = new ValidationSummary();
+            foreach (IPropertyBinding binding in bindings)
+            {
+                try
+                {
+                    binding.Validate();
+                }
+                catch (ValidationException ex)
+                {
+                    summary.Errors.Add(ex);
+                }
+            }
+            if (summary.Errors.Count > 0)
+            {
+                MessageBox.Show(summary.ToString(), "Error", MessageBoxButtons.OK);
+                this.DialogResult = DialogResult.None;
+                return;
+            }
+            foreach (IPropertyBinding binding in bindings)
+            {
+                binding.Read();
+            }
+            events.Clear();
+            events.AddRange(editedEvents);
         }
     }
 }

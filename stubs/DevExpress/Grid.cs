@@ -155,7 +155,14 @@ namespace DevExpress.XtraGrid
             object row = Row(e.RowIndex);
             PropertyDescriptor property = Property(row, column != null ? column.FieldName : null);
             if (property == null) return;
-            property.SetValue(row, e.Value);
+            object value = e.Value;
+            // Typed text becomes the property's type; text that doesn't convert leaves the value.
+            if (value is string && property.PropertyType != typeof(string))
+            {
+                try { value = property.Converter.ConvertFromString((string)value); }
+                catch (Exception) { return; }
+            }
+            property.SetValue(row, value);
             (row as IEditableObject)?.EndEdit();
         }
 
