@@ -417,7 +417,6 @@ namespace ASAP2Generator
             this.okButton.Location = new System.Drawing.Point(530, 452);
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.okButton.Text = "OK";
             this.okButton.Click += new System.EventHandler(this.okButton_Click);
             // 

@@ -91,7 +91,7 @@ namespace ASAP2Generator
 
         /// <summary>
         /// Every binding is validated first; any error is shown and keeps the dialog open, else all
-        /// values and the events are written back.
+        /// values and the events are written back and the dialog closes with OK.
         /// </summary>
         private void okButton_Click(object sender, EventArgs e)
         {
@@ -111,7 +111,6 @@ namespace ASAP2Generator
             if (summary.Errors.Count > 0)
             {
                 MessageBox.Show(summary.ToString(), "Error", MessageBoxButtons.OK);
-                this.DialogResult = DialogResult.None;
                 return;
             }
             foreach (IPropertyBinding binding in bindings)
@@ -120,6 +119,7 @@ namespace ASAP2Generator
             }
             events.Clear();
             events.AddRange(editedEvents);
+            this.DialogResult = DialogResult.OK;
         }
     }
 }

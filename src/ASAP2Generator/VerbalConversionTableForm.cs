@@ -74,7 +74,7 @@ namespace ASAP2Generator
 
         /// <summary>
         /// Every binding is validated first; any error is shown and keeps the dialog open, else all
-        /// values are written back.
+        /// values are written back and the dialog closes with OK.
         /// </summary>
         private void okButton_Click(object sender, EventArgs e)
         {
@@ -94,13 +94,13 @@ namespace ASAP2Generator
             if (summary.Errors.Count > 0)
             {
                 MessageBox.Show(summary.ToString(), "Error", MessageBoxButtons.OK);
-                this.DialogResult = DialogResult.None;
                 return;
             }
             foreach (IPropertyBinding binding in bindings)
             {
                 binding.Read();
             }
+            this.DialogResult = DialogResult.OK;
         }
     }
 }

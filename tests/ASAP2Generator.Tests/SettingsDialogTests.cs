@@ -48,24 +48,39 @@ namespace ASAP2Generator.Tests
             return form;
         }
 
+        /// <summary>
+        /// Shown modally as the project window does: a refused value keeps the dialog open, OK then
+        /// writes the name and entries back.
+        /// </summary>
         [Fact]
         public void RecordLayoutDialogWritesItsNameAndEntries()
         {
             RecordLayout layout = new RecordLayout { Name = "RL_OLD", AxisPointsX = new AxisPointsXyzRecordLayoutElement { Position = 2 } };
-            using (RecordLayoutPropertiesForm form = Shown(new RecordLayoutPropertiesForm(layout, "Record Layout Properties", new Dictionary<string, object>(), Reserved)))
+            bool openAfterRefusal = false;
+            DialogResult result = DialogResult.None;
+            using (RecordLayoutPropertiesForm form = new RecordLayoutPropertiesForm(layout, "Record Layout Properties", new Dictionary<string, object>(), Reserved))
             {
                 Assert.Equal("RL_OLD", Edit(form, "nameEdit").Text);
                 Assert.True(Field<CheckEdit>(form, "axisPointsXCheck").Checked);
                 Assert.Equal("2", Edit(form, "axisPositionEdit").Text);
-                Edit(form, "nameEdit").Text = "RL_SWORD";
-                Field<CheckEdit>(form, "functionValuesCheck").Checked = true;
-                Field<ComboBoxEdit>(form, "fncDataTypeEdit").SelectedIndex = (int)DataType.SWORD;
-                Field<ComboBoxEdit>(form, "fncIndexModeEdit").SelectedIndex = (int)IndexMode.COLUMN_DIR;
-                Field<ComboBoxEdit>(form, "fncAddressTypeEdit").SelectedIndex = (int)AddressType.DIRECT;
-                Field<CheckEdit>(form, "axisPointsXCheck").Checked = false;
-                Assert.Empty(Ok(form));
-                Assert.Equal(DialogResult.OK, form.DialogResult);
+                form.Shown += delegate
+                {
+                    Edit(form, "nameEdit").Text = "RL_SWORD";
+                    Field<CheckEdit>(form, "functionValuesCheck").Checked = true;
+                    Edit(form, "fncPositionEdit").Text = "0";
+                    Field<SimpleButton>(form, "okButton").PerformClick();
+                    openAfterRefusal = form.Visible;
+                    Edit(form, "fncPositionEdit").Text = "1";
+                    Field<ComboBoxEdit>(form, "fncDataTypeEdit").SelectedIndex = (int)DataType.SWORD;
+                    Field<ComboBoxEdit>(form, "fncIndexModeEdit").SelectedIndex = (int)IndexMode.COLUMN_DIR;
+                    Field<ComboBoxEdit>(form, "fncAddressTypeEdit").SelectedIndex = (int)AddressType.DIRECT;
+                    Field<CheckEdit>(form, "axisPointsXCheck").Checked = false;
+                    Field<SimpleButton>(form, "okButton").PerformClick();
+                };
+                Assert.Equal(new[] { "The FNC_VALUES position must be a positive integer" }, Answering(() => result = form.ShowDialog(), form));
             }
+            Assert.True(openAfterRefusal);
+            Assert.Equal(DialogResult.OK, result);
             Assert.Equal("RL_SWORD", layout.Name);
             Assert.Equal("FNC_VALUES=1", layout.Summary);
             Assert.Equal(DataType.SWORD, layout.FunctionValues.DataType);
