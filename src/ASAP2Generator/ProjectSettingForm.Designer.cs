@@ -286,7 +286,7 @@ namespace ASAP2Generator
             // 
             this.calSecurityLabel.Location = new System.Drawing.Point(362, 119);
             this.calSecurityLabel.Name = "calSecurityLabel";
-            this.calSecurityLabel.Text = "CAL seed&&key / XCP DLL:";
+            this.calSecurityLabel.Text = "CAL key / XCP DLL:";
             // 
             // calSecurityEdit
             // 
