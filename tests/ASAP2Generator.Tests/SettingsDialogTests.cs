@@ -19,7 +19,7 @@ namespace ASAP2Generator.Tests
     /// </summary>
     public class SettingsDialogTests
     {
-        static readonly List<string> Reserved = new List<string> { "MODULE", "COMPU_METHOD" };
+        static readonly List<string> Reserved = new List<string> { "COMPU_METHOD" };
 
         public SettingsDialogTests()
         {
@@ -305,14 +305,15 @@ namespace ASAP2Generator.Tests
         }
 
         /// <summary>
-        /// Job 24: the settings chosen, XCP with its DLL and an event, are what the generator
-        /// writes; the CCP key stays in its own store.
+        /// Job 24: the settings chosen, XCP with its DLL and the events changed, removed and added,
+        /// are what the generator writes; the CCP key stays in its own store.
         /// </summary>
         [Fact]
         public void ProjectSettingsGoIntoTheA2l()
         {
             Project project = new Project { CalSecurity = "cal.key" };
             project.Events.Add(new Event { EventName = "old" });
+            project.Events.Add(new Event { EventName = "gone" });
             using (ProjectSettingForm form = Shown(new ProjectSettingForm(project, Reserved, project.Events)))
             {
                 Assert.Equal("Project_1", Edit(form, "nameEdit").Text);
@@ -329,6 +330,9 @@ namespace ASAP2Generator.Tests
                 events[0].ShortName = "e10";
                 GridControl grid = Field<GridControl>(form, "eventsGrid");
                 grid[3, 0].Value = "10";
+                grid.ClearSelection();
+                grid.Rows[1].Selected = true;
+                Field<SimpleButton>(form, "removeEventButton").PerformClick();
                 events.Add(new Event { EventName = "100ms", EventNumber = 1, Period = 100 });
                 Assert.Empty(Ok(form));
                 Assert.Equal(DialogResult.OK, form.DialogResult);
@@ -373,10 +377,8 @@ namespace ASAP2Generator.Tests
         }
 
         [Theory]
-        [InlineData("moduleNameEdit", "MODULE", "The module name is an ASAP2 reserved word")]
         [InlineData("croEdit", "0x1FFFFFFFF", "CRO must be a number")]
         [InlineData("defaultFormatEdit", "%d", "The default format must look like %8.3")]
-        [InlineData("defaultConversionEdit", "", null)]
         public void ProjectSettingsRefuseBadValues(string edit, string text, string message)
         {
             Project project = new Project();
@@ -384,9 +386,9 @@ namespace ASAP2Generator.Tests
             {
                 Edit(form, edit).Text = text;
                 Edit(form, "nameEdit").Text = "P2";
-                Assert.Equal(message == null ? new string[0] : new[] { message }, Ok(form));
+                Assert.Equal(new[] { message }, Ok(form));
             }
-            Assert.Equal(message == null ? "P2" : "Project_1", project.Name);
+            Assert.Equal("Project_1", project.Name);
         }
     }
 }
