@@ -70,6 +70,14 @@ namespace ASAP2Generator
 		}
 
 		/// <summary>
+		/// Removes the axis description.
+		/// </summary>
+		public override void Clear()
+		{
+			SetPropertyValue(null) ;
+		}
+
+		/// <summary>
 		/// Index 0 reads nothing. Indexes 1 and 2 create missing axis descriptions before reading.
 		/// Higher indexes read only descriptions that already exist.
 		/// </summary>
