@@ -67,8 +67,9 @@ namespace ASAP2Generator
         public override void Validate()
         {
             base.Validate();
-            // A disabled control skips the check entirely.
-            if (Control.Enabled)
+            // A disabled control skips the check entirely, and so does a blank one over differing
+            // lists, which Read leaves as they are.
+            if (Control.Enabled && !(writeValuesDiffer && string.IsNullOrEmpty(Control.Text.Trim())))
             {
                 string s = Control.Text.Trim();
                 if (string.IsNullOrEmpty(s))
