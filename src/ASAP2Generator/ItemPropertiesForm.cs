@@ -48,7 +48,7 @@ namespace ASAP2Generator
             this.items = items;
             this.globalOffsetAddress = globalOffsetAddress;
             this.interfaceDataHistory = interfaceDataHistory;
-            interfaceDatas = items[0].InterfaceDatas.Select(data => new InterfaceData(data)).ToList();
+            interfaceDatas = items.Length == 1 ? items[0].InterfaceDatas.Select(data => new InterfaceData(data)).ToList() : new List<InterfaceData>();
             interfaceDataPanel.Enabled = items.Length == 1;
 
             StringPropertyBinding name = new StringPropertyBinding(items, "Name", nameEdit, false, new Asap2IdentifierValidator(nameEdit, "The Name must be an ASAP2 identifier.", false));

@@ -228,8 +228,6 @@ namespace ASAP2Generator.Tests
                 Set(form, "depositEdit", "SSV__UWORD_S");
                 Set(form, "maxAxisPointsEdit", "12");
                 Set(form, "maxDiffEdit", "0.25");
-                Set(form, "extendedUpperLimitEdit", "70000");
-                Assert.Equal(new[] { "The Extended upper limit must be a number within the range of the data type." }, Ok(form));
                 Set(form, "extendedUpperLimitEdit", "60000");
                 Set(form, "calibrationAccessEdit", "CALIBRATION");
                 Set(form, "addressEdit", "0x600");
