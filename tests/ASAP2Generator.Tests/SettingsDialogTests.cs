@@ -49,8 +49,8 @@ namespace ASAP2Generator.Tests
         }
 
         /// <summary>
-        /// Shown modally as the project window does: a refused value keeps the dialog open, OK then
-        /// writes the name and entries back.
+        /// Shown modally as the project window does: a refused value keeps the dialog open (checked
+        /// a while later, as Mono ends a modal loop late), OK then writes the name and entries back.
         /// </summary>
         [Fact]
         public void RecordLayoutDialogWritesItsNameAndEntries()
@@ -58,6 +58,7 @@ namespace ASAP2Generator.Tests
             RecordLayout layout = new RecordLayout { Name = "RL_OLD", AxisPointsX = new AxisPointsXyzRecordLayoutElement { Position = 2 } };
             bool openAfterRefusal = false;
             DialogResult result = DialogResult.None;
+            using (Timer later = new Timer { Interval = 100 })
             using (RecordLayoutPropertiesForm form = new RecordLayoutPropertiesForm(layout, "Record Layout Properties", new Dictionary<string, object>(), Reserved))
             {
                 Assert.Equal("RL_OLD", Edit(form, "nameEdit").Text);
@@ -69,13 +70,18 @@ namespace ASAP2Generator.Tests
                     Field<CheckEdit>(form, "functionValuesCheck").Checked = true;
                     Edit(form, "fncPositionEdit").Text = "0";
                     Field<SimpleButton>(form, "okButton").PerformClick();
-                    openAfterRefusal = form.Visible;
-                    Edit(form, "fncPositionEdit").Text = "1";
-                    Field<ComboBoxEdit>(form, "fncDataTypeEdit").SelectedIndex = (int)DataType.SWORD;
-                    Field<ComboBoxEdit>(form, "fncIndexModeEdit").SelectedIndex = (int)IndexMode.COLUMN_DIR;
-                    Field<ComboBoxEdit>(form, "fncAddressTypeEdit").SelectedIndex = (int)AddressType.DIRECT;
-                    Field<CheckEdit>(form, "axisPointsXCheck").Checked = false;
-                    Field<SimpleButton>(form, "okButton").PerformClick();
+                    later.Tick += delegate
+                    {
+                        later.Stop();
+                        openAfterRefusal = form.Visible;
+                        Edit(form, "fncPositionEdit").Text = "1";
+                        Field<ComboBoxEdit>(form, "fncDataTypeEdit").SelectedIndex = (int)DataType.SWORD;
+                        Field<ComboBoxEdit>(form, "fncIndexModeEdit").SelectedIndex = (int)IndexMode.COLUMN_DIR;
+                        Field<ComboBoxEdit>(form, "fncAddressTypeEdit").SelectedIndex = (int)AddressType.DIRECT;
+                        Field<CheckEdit>(form, "axisPointsXCheck").Checked = false;
+                        Field<SimpleButton>(form, "okButton").PerformClick();
+                    };
+                    later.Start();
                 };
                 Assert.Equal(new[] { "The FNC_VALUES position must be a positive integer" }, Answering(() => result = form.ShowDialog(), form));
             }
