@@ -34,21 +34,21 @@ namespace ASAP2Generator
                 conversionTableEdit.Properties.Items.Add(table.Name);
             }
 
-            StringPropertyBinding name = new StringPropertyBinding(items, "Name", nameEdit, false, new Asap2IdentifierValidator(nameEdit, "The name is not a valid ASAP2 identifier", false));
-            name.Validators.Add(new UniqueValueValidator(nameEdit, usedNames, "The name is already in use"));
-            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The name is an ASAP2 reserved word"));
+            StringPropertyBinding name = new StringPropertyBinding(items, "Name", nameEdit, false, new Asap2IdentifierValidator(nameEdit, "The Name must be an ASAP2 identifier.", false));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, usedNames, "The Name must be unique within the project."));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The Name can not be an ASAP2 reserved word."));
             bindings.Add(name);
             bindings.Add(new StringPropertyBinding(items, "LongIdentifier", longIdentifierEdit));
             bindings.Add(new EnumPropertyBinding(items, "ConversionType", conversionTypeEdit));
-            bindings.Add(new StringPropertyBinding(items, "Format", formatEdit, true, new FormatValidator(formatEdit, "The format must look like %8.3", false)));
+            bindings.Add(new StringPropertyBinding(items, "Format", formatEdit, true, new FormatValidator(formatEdit, "The Format must be in the format %[length].[layout].", false)));
             bindings.Add(new StringPropertyBinding(items, "Unit", unitEdit));
             bindings.Add(new StringPropertyBinding(items, "ConversionTable", conversionTableEdit));
-            bindings.Add(new StringPropertyBinding(items, "Formula", formulaEdit, true, new FormulaValidator(formulaEdit, "The formula may hold only x, numbers and operators", false, false)));
-            bindings.Add(new StringPropertyBinding(items, "Formula_Inv", inverseFormulaEdit, true, new FormulaValidator(inverseFormulaEdit, "The inverse formula may hold only x, y, n, numbers and operators", true, true)));
+            bindings.Add(new StringPropertyBinding(items, "Formula", formulaEdit, true, new FormulaValidator(formulaEdit, "The Formula may only hold x, numbers and operators.", false, false)));
+            bindings.Add(new StringPropertyBinding(items, "Formula_Inv", inverseFormulaEdit, true, new FormulaValidator(inverseFormulaEdit, "The Inverse formula may only hold x, y, n, numbers and operators.", true, true)));
             for (int i = 0; i < coefficientEdits.Length; i++)
             {
                 string coefficient = "ABCDEF".Substring(i, 1);
-                bindings.Add(new DoublePropertyBinding(items, "Coefficient" + coefficient, coefficientEdits[i], new DoubleValidator(coefficientEdits[i], "Coefficient " + coefficient + " must be a number", multi)));
+                bindings.Add(new DoublePropertyBinding(items, "Coefficient" + coefficient, coefficientEdits[i], new DoubleValidator(coefficientEdits[i], "Coefficient " + coefficient + " must be a valid number.", multi)));
             }
 
             foreach (IPropertyBinding binding in bindings)

@@ -32,27 +32,27 @@ namespace ASAP2Generator
             defaultIndexModeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(IndexMode)));
             nameTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(DefaultNameType)));
 
-            StringPropertyBinding name = new StringPropertyBinding(project, "Name", nameEdit, true, new Asap2IdentifierValidator(nameEdit, "The project name is not a valid ASAP2 identifier", false));
-            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The project name is an ASAP2 reserved word"));
+            StringPropertyBinding name = new StringPropertyBinding(project, "Name", nameEdit, true, new Asap2IdentifierValidator(nameEdit, "The Project name must be an ASAP2 identifier.", false));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The Project name can not be an ASAP2 reserved word."));
             bindings.Add(name);
             bindings.Add(new StringPropertyBinding(project, "Description", descriptionEdit));
-            StringPropertyBinding module = new StringPropertyBinding(project, "ModuleName", moduleNameEdit, true, new Asap2IdentifierValidator(moduleNameEdit, "The module name is not a valid ASAP2 identifier", false));
-            module.Validators.Add(new UniqueValueValidator(moduleNameEdit, reservedWords, "The module name is an ASAP2 reserved word"));
+            StringPropertyBinding module = new StringPropertyBinding(project, "ModuleName", moduleNameEdit, true, new Asap2IdentifierValidator(moduleNameEdit, "The Module name must be an ASAP2 identifier.", false));
+            module.Validators.Add(new UniqueValueValidator(moduleNameEdit, reservedWords, "The Module name can not be an ASAP2 reserved word."));
             bindings.Add(module);
             bindings.Add(new StringPropertyBinding(project, "ModuleDescription", moduleDescriptionEdit));
             bindings.Add(new EnumPropertyBinding(project, "ByteOrder", byteOrderEdit));
-            bindings.Add(new HexInt32PropertyBinding(project, "GlobalOffsetAddress", globalOffsetEdit, true, new Int32Validator(globalOffsetEdit, "The global offset address must be a number", false)));
+            bindings.Add(new HexInt32PropertyBinding(project, "GlobalOffsetAddress", globalOffsetEdit, true, new Int32Validator(globalOffsetEdit, "The Global offset address must be a valid number.", false)));
             bindings.Add(new EnumPropertyBinding(project, "DefaultDatatype", defaultDataTypeEdit));
-            bindings.Add(new StringPropertyBinding(project, "DefaultFormat", defaultFormatEdit, true, new FormatValidator(defaultFormatEdit, "The default format must look like %8.3", true)));
+            bindings.Add(new StringPropertyBinding(project, "DefaultFormat", defaultFormatEdit, true, new FormatValidator(defaultFormatEdit, "The Default format, if specified, must be in the format %[length].[layout].", true)));
             bindings.Add(new EnumPropertyBinding(project, "DefaultFloat", defaultFloatEdit));
             bindings.Add(new EnumPropertyBinding(project, "DefaultIndexMode", defaultIndexModeEdit));
             bindings.Add(new EnumPropertyBinding(project, "NameType", nameTypeEdit));
-            bindings.Add(new StringPropertyBinding(project, "DefaultConversionMethodName", defaultConversionEdit, true, new Asap2IdentifierValidator(defaultConversionEdit, "The default conversion method is not a valid ASAP2 identifier", true)));
+            bindings.Add(new StringPropertyBinding(project, "DefaultConversionMethodName", defaultConversionEdit, true, new Asap2IdentifierValidator(defaultConversionEdit, "The Default conversion, if specified, must be an ASAP2 identifier.", true)));
             // The protocol is read before the seed and key field, which it picks the store of.
             bindings.Add(new EnumPropertyBinding(project, "Protocol", protocolEdit));
-            bindings.Add(new HexInt32PropertyBinding(project, "CRO", croEdit, true, new Int32Validator(croEdit, "CRO must be a number", false)));
-            bindings.Add(new HexInt32PropertyBinding(project, "DTO", dtoEdit, true, new Int32Validator(dtoEdit, "DTO must be a number", false)));
-            bindings.Add(new HexInt32PropertyBinding(project, "StationAddress", stationAddressEdit, true, new Int32Validator(stationAddressEdit, "The station address must be a number", false)));
+            bindings.Add(new HexInt32PropertyBinding(project, "CRO", croEdit, true, new Int32Validator(croEdit, "The CRO must be a valid number.", false)));
+            bindings.Add(new HexInt32PropertyBinding(project, "DTO", dtoEdit, true, new Int32Validator(dtoEdit, "The DTO must be a valid number.", false)));
+            bindings.Add(new HexInt32PropertyBinding(project, "StationAddress", stationAddressEdit, true, new Int32Validator(stationAddressEdit, "The Station address must be a valid number.", false)));
             bindings.Add(new StringPropertyBinding(project, "CcpCalOrXcpDll", calSecurityEdit));
             bindings.Add(new StringPropertyBinding(project, "DaqSecurity", daqSecurityEdit));
             bindings.Add(new StringPropertyBinding(project, "PgmSecurity", pgmSecurityEdit));

@@ -33,14 +33,14 @@ namespace ASAP2Generator
             fncAddressTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(AddressType)));
             axisAddressTypeEdit.Properties.Items.AddRange(Enum.GetNames(typeof(AddressType)));
 
-            StringPropertyBinding name = new StringPropertyBinding(items, "Name", nameEdit, false, new Asap2IdentifierValidator(nameEdit, "The name is not a valid ASAP2 identifier", false));
-            name.Validators.Add(new UniqueValueValidator(nameEdit, usedNames, "The name is already in use"));
-            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The name is an ASAP2 reserved word"));
+            StringPropertyBinding name = new StringPropertyBinding(items, "Name", nameEdit, false, new Asap2IdentifierValidator(nameEdit, "The Name must be an ASAP2 identifier.", false));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, usedNames, "The Name must be unique within the project."));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The Name can not be an ASAP2 reserved word."));
             bindings.Add(name);
 
             Type fnc = typeof(FunctionValuesRecordLayoutElement);
             PropertyGroupBinding functionValues = new PropertyGroupBinding(items, "FunctionValues", functionValuesCheck);
-            functionValues.PropertyBindings.Add(new Int32PropertyBinding(fnc.GetProperty("Position"), fncPositionEdit, new Int32Validator(fncPositionEdit, "The FNC_VALUES position must be a positive integer", 10, 1, int.MaxValue, multi)));
+            functionValues.PropertyBindings.Add(new Int32PropertyBinding(fnc.GetProperty("Position"), fncPositionEdit, new Int32Validator(fncPositionEdit, "The FNC_VALUES position must be a valid number of at least 1.", 10, 1, int.MaxValue, multi)));
             functionValues.PropertyBindings.Add(new EnumPropertyBinding(fnc.GetProperty("DataType"), fncDataTypeEdit));
             functionValues.PropertyBindings.Add(new EnumPropertyBinding(fnc.GetProperty("IndexMode"), fncIndexModeEdit));
             functionValues.PropertyBindings.Add(new EnumPropertyBinding(fnc.GetProperty("AddressType"), fncAddressTypeEdit));
@@ -48,7 +48,7 @@ namespace ASAP2Generator
 
             Type axis = typeof(AxisPointsXyzRecordLayoutElement);
             PropertyGroupBinding axisPointsX = new PropertyGroupBinding(items, "AxisPointsX", axisPointsXCheck);
-            axisPointsX.PropertyBindings.Add(new Int32PropertyBinding(axis.GetProperty("Position"), axisPositionEdit, new Int32Validator(axisPositionEdit, "The AXIS_PTS_X position must be a positive integer", 10, 1, int.MaxValue, multi)));
+            axisPointsX.PropertyBindings.Add(new Int32PropertyBinding(axis.GetProperty("Position"), axisPositionEdit, new Int32Validator(axisPositionEdit, "The AXIS_PTS_X position must be a valid number of at least 1.", 10, 1, int.MaxValue, multi)));
             axisPointsX.PropertyBindings.Add(new EnumPropertyBinding(axis.GetProperty("DataType"), axisDataTypeEdit));
             axisPointsX.PropertyBindings.Add(new EnumPropertyBinding(axis.GetProperty("IndexOrder"), axisIndexOrderEdit));
             axisPointsX.PropertyBindings.Add(new EnumPropertyBinding(axis.GetProperty("AddressType"), axisAddressTypeEdit));

@@ -28,9 +28,9 @@ namespace ASAP2Generator
             // TableValueBinding asks the grid's Tag whether outputs must be numbers.
             valuesGrid.Tag = numericalCheck;
 
-            StringPropertyBinding name = new StringPropertyBinding(items, "Name", nameEdit, false, new Asap2IdentifierValidator(nameEdit, "The name is not a valid ASAP2 identifier", false));
-            name.Validators.Add(new UniqueValueValidator(nameEdit, usedNames, "The name is already in use"));
-            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The name is an ASAP2 reserved word"));
+            StringPropertyBinding name = new StringPropertyBinding(items, "Name", nameEdit, false, new Asap2IdentifierValidator(nameEdit, "The Name must be an ASAP2 identifier.", false));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, usedNames, "The Name must be unique within the project."));
+            name.Validators.Add(new UniqueValueValidator(nameEdit, reservedWords, "The Name can not be an ASAP2 reserved word."));
             bindings.Add(name);
             bindings.Add(new StringPropertyBinding(items, "LongIdentifier", longIdentifierEdit));
             bindings.Add(new StringPropertyBinding(items, "DefaultValue", defaultValueEdit));

@@ -83,7 +83,7 @@ namespace ASAP2Generator.Tests
                     };
                     later.Start();
                 };
-                Assert.Equal(new[] { "The FNC_VALUES position must be a positive integer" }, Answering(() => result = form.ShowDialog(), form));
+                Assert.Equal(new[] { "The FNC_VALUES position must be a valid number of at least 1." }, Answering(() => result = form.ShowDialog(), form));
             }
             Assert.True(openAfterRefusal);
             Assert.Equal(DialogResult.OK, result);
@@ -178,13 +178,13 @@ namespace ASAP2Generator.Tests
         }
 
         [Theory]
-        [InlineData("The name is already in use", "nameEdit=USED")]
-        [InlineData("The name is not a valid ASAP2 identifier", "nameEdit=1CM")]
-        [InlineData("The name is an ASAP2 reserved word", "nameEdit=COMPU_METHOD")]
-        [InlineData("The format must look like %8.3", "formatEdit=%6")]
-        [InlineData("The formula may hold only x, numbers and operators", "formulaEdit=sin(x)")]
-        [InlineData("Coefficient A must be a number", "coefficientAEdit=1.5x")]
-        [InlineData("Please correct the following errors:\n • The name is not a valid ASAP2 identifier\n • The format must look like %8.3\n", "nameEdit=", "formatEdit=x")]
+        [InlineData("The Name must be unique within the project.", "nameEdit=USED")]
+        [InlineData("The Name must be an ASAP2 identifier.", "nameEdit=1CM")]
+        [InlineData("The Name can not be an ASAP2 reserved word.", "nameEdit=COMPU_METHOD")]
+        [InlineData("The Format must be in the format %[length].[layout].", "formatEdit=%6")]
+        [InlineData("The Formula may only hold x, numbers and operators.", "formulaEdit=sin(x)")]
+        [InlineData("Coefficient A must be a valid number.", "coefficientAEdit=1.5x")]
+        [InlineData("Please correct the following errors:\n • The Name must be an ASAP2 identifier.\n • The Format must be in the format %[length].[layout].\n", "nameEdit=", "formatEdit=x")]
         public void ConversionMethodDialogRefusesBadValues(string message, params string[] edits)
         {
             ConversionMethod method = new ConversionMethod { Name = "CM", ConversionType = ConversionType.FORM, Formula = "x" };
@@ -383,8 +383,8 @@ namespace ASAP2Generator.Tests
         }
 
         [Theory]
-        [InlineData("croEdit", "0x1FFFFFFFF", "CRO must be a number")]
-        [InlineData("defaultFormatEdit", "%d", "The default format must look like %8.3")]
+        [InlineData("croEdit", "0x1FFFFFFFF", "The CRO must be a valid number.")]
+        [InlineData("defaultFormatEdit", "%d", "The Default format, if specified, must be in the format %[length].[layout].")]
         public void ProjectSettingsRefuseBadValues(string edit, string text, string message)
         {
             Project project = new Project();
