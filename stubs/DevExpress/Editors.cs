@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.XtraEditors (DevExpress can't be had here): see README.md.
 // The editors are the plain WinForms controls, so Text, Checked, CheckState and SelectedIndex are theirs.
+using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -11,7 +12,28 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public class XtraForm : Form { }
+    /// <summary>
+    /// A button's DialogResult is applied after its Click handlers, as on .NET, so a handler that
+    /// sets DialogResult to None keeps a modal form open (Mono closes it as soon as a result is set).
+    /// </summary>
+    public class XtraForm : Form
+    {
+        bool inButtonClick;
+        DialogResult clickResult;
+        public new DialogResult DialogResult
+        {
+            get { return inButtonClick ? clickResult : base.DialogResult; }
+            set { if (inButtonClick) clickResult = value; else base.DialogResult = value; }
+        }
+        internal void ButtonClick(DialogResult buttonResult, Action raiseClick)
+        {
+            inButtonClick = true;
+            clickResult = buttonResult;
+            try { raiseClick(); }
+            finally { inButtonClick = false; }
+            if (clickResult != DialogResult.None) base.DialogResult = clickResult;
+        }
+    }
 
     public class PanelControl : Panel, ISupportInitialize
     {
@@ -55,6 +77,17 @@ namespace DevExpress.XtraEditors
         public new int ImageIndex
         {
             set { imageIndex = value; Image = images != null ? images[value] : null; }
+        }
+        public new DialogResult DialogResult { get; set; }
+        protected override void OnClick(EventArgs e)
+        {
+            XtraForm form = FindForm() as XtraForm;
+            if (form != null) form.ButtonClick(DialogResult, () => base.OnClick(e));
+            else
+            {
+                base.OnClick(e);
+                if (DialogResult != DialogResult.None && FindForm() != null) FindForm().DialogResult = DialogResult;
+            }
         }
     }
 

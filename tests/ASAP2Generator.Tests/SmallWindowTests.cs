@@ -104,12 +104,22 @@ namespace ASAP2Generator.Tests
             InterfaceData added = new InterfaceData();
             List<InterfaceData> history = new List<InterfaceData> { new InterfaceData("CCP", "old"), new InterfaceData("XCP", "x") };
             List<InterfaceData> itemList = new List<InterfaceData> { new InterfaceData("XCP", "x") };
-            using (InterfaceDataForm form = IfDataEditor(added, itemList, history))
+            using (InterfaceDataForm form = new InterfaceDataForm(added, itemList, history))
             {
-                Field<ComboBoxEdit>(form, "interfaceIdentifierEdit").SelectedIndex = pick;
-                Field<MemoEdit>(form, "interfaceContentMemo").Text = text;
-                Assert.Equal(new[] { message }, Answering(() => Field<SimpleButton>(form, "okButton").PerformClick(), form));
-                Assert.Equal(DialogResult.None, form.DialogResult);
+                List<string> messages = null;
+                bool openAfterwards = false;
+                form.Shown += delegate
+                {
+                    Field<ComboBoxEdit>(form, "interfaceIdentifierEdit").SelectedIndex = pick;
+                    Field<MemoEdit>(form, "interfaceContentMemo").Text = text;
+                    messages = Answering(() => Field<SimpleButton>(form, "okButton").PerformClick(), form);
+                    Timer later = new Timer { Interval = 100 };
+                    later.Tick += delegate { later.Dispose(); openAfterwards = form.Visible; form.Close(); };
+                    later.Start();
+                };
+                Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+                Assert.Equal(new[] { message }, messages);
+                Assert.True(openAfterwards);
             }
             Assert.Null(added.Identifier);
             Assert.Single(itemList);
