@@ -1004,7 +1004,7 @@ namespace ASAP2Generator
         /// sorting in the view does not shift the result. The view's DataSource must be an
         /// IList&lt;T&gt;.
         /// </summary>
-        private static T[] GetSelectedObjects<T>(DevExpress.XtraGrid.Views.Grid.GridView gridView)
+        private T[] GetSelectedObjects<T>(DevExpress.XtraGrid.Views.Grid.GridView gridView)
         {
             IList<T> sourceObjects = gridView.DataSource as IList<T>;
 
@@ -1034,7 +1034,7 @@ namespace ASAP2Generator
         /// 2 gives "a" and 3 gives null. A key without '|' or starting with '|' gives null even for
         /// index 0, as does a negative index. Empty parts come back as empty strings.
         /// </summary>
-        private static string GetKeyPartName(string keyName, int index)
+        private string GetKeyPartName(string keyName, int index)
         {
             int searchIndex = 0;
             int counter = 0;

@@ -201,7 +201,7 @@ namespace ASAP2Generator
         /// Builds the module-qualified path of a variable from the outermost parent inward.
         /// Example: module "M", parent "S", variable "x" gives "M|S|x".
         /// </summary>
-        private static string GetSelectedVariableKeyName(Variable currentVariable)
+        private string GetSelectedVariableKeyName(Variable currentVariable)
         {
             string key = currentVariable.Name;
             for (Variable var = currentVariable.ParentVarialbe; var != null; var = var.ParentVarialbe)
