@@ -300,7 +300,7 @@ namespace ASAP2Generator
                         bool findConst = false;
                         if (type != null)
                         {
-                            for (int i = 0; i < ((Enumeration)type).Size; i++)
+                            for (int i = 0; i < ((Enumeration)type).Constants.Count; i++)
                             {
                                 if (((Enumeration)type).Constants[i].Name == enumConstantName)
                                 {

@@ -409,7 +409,7 @@ namespace ASAP2Generator
 					}
 					bool bFound = false;
 					// Set the alias and name
-					for (int i = 0; i < (type as Enumeration).Size; i++)
+					for (int i = 0; i < (type as Enumeration).Constants.Count; i++)
 					{
 						if ((type as Enumeration).Constants[i].Value == variable.ArrayInformation.index)
 						{
