@@ -189,7 +189,7 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new object[] { 0x1046, 3, 0x104A }, new object[] { grid1.Address, grid1.childVariables.Count, grid1.childVariables[2].Address });
         }
 
-        static byte[] SymbolFile(string kind)
+        internal static byte[] SymbolFile(string kind)
         {
             switch (kind)
             {
