@@ -286,6 +286,7 @@ namespace DevExpress.XtraBars.Ribbon
         public RibbonControl()
         {
             GripStyle = ToolStripGripStyle.Hidden;
+            LayoutStyle = ToolStripLayoutStyle.Flow;
             appButton.DoubleClick += delegate { ApplicationButtonDoubleClick?.Invoke(this, EventArgs.Empty); };
         }
 
