@@ -52,7 +52,18 @@ namespace ASAP2Generator
         private int filterTreeLayer;
         private SortTypeEnum sortType;
         private ShowModeEnum showMode;
-        private static List<string> asap2ReservedWords;
+        /// <summary>
+        /// ASAP2 keywords and enumeration values, which the property dialogs refuse as names.
+        /// </summary>
+        private static List<string> asap2ReservedWords = new List<string> {
+            "A2ML", "ASAP2_VERSION", "AXIS_DESCR", "AXIS_PTS", "AXIS_PTS_REF", "AXIS_PTS_X", "BIT_MASK",
+            "BYTE_ORDER", "CALIBRATION_ACCESS", "CHARACTERISTIC", "COEFFS", "COMPU_METHOD", "COMPU_TAB",
+            "COMPU_TAB_REF", "COMPU_VTAB", "COMPU_VTAB_RANGE", "CURVE", "DEFAULT_VALUE", "DEPOSIT",
+            "DISPLAY_IDENTIFIER", "ECU_ADDRESS", "EXTENDED_LIMITS", "FLOAT32_IEEE", "FLOAT64_IEEE",
+            "FNC_VALUES", "FORM", "FORMAT", "FORMULA", "FORMULA_INV", "FUNCTION_LIST", "GROUP", "IF_DATA",
+            "MAP", "MEASUREMENT", "MODULE", "MOD_COMMON", "NO_INPUT_QUANTITY", "PROJECT", "RAT_FUNC",
+            "READ_ONLY", "RECORD_LAYOUT", "REF_CHARACTERISTIC", "REF_MEASUREMENT", "ROOT", "SBYTE", "SLONG",
+            "SUB_GROUP", "SWORD", "TAB_INTP", "TAB_NOINTP", "TAB_VERB", "UBYTE", "ULONG", "UWORD", "VALUE" };
         private string symbolFileName;
         private GridView[] gridViewAry;
 
