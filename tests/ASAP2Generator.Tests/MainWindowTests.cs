@@ -20,7 +20,7 @@ namespace ASAP2Generator.Tests
     /// The start (Program.Main) and the main window with its project window, driven through the
     /// ribbon and answering the boxes and file dialogs as a user would.
     /// </summary>
-    public class MainWindowTests : IDisposable
+    public partial class MainWindowTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
         MainForm form;
