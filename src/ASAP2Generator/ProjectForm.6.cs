@@ -874,7 +874,7 @@ namespace ASAP2Generator
                 // cancel button does, then drops the working copy.
                 if (!string.IsNullOrEmpty(currentGroup.Name) && !projectDictionary.GroupNames.ContainsKey(currentGroup.Name))
                 {
-                    projectDictionary.GroupNames.Add(currentGroup.Name, currentGroup);
+                    projectDictionary.GroupNames.Add(currentGroup.Name, editGroup);
                 }
                 currentGroup = null;
             }

@@ -126,9 +126,11 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>Setting Checked raises CheckStateChanged too (Mono's CheckBox raises only CheckedChanged).</summary>
     public class CheckEdit : CheckBox
     {
         public CheckEdit() { Properties = new RepositoryItemCheckEdit(this); }
+        public new bool Checked { get { return base.Checked; } set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; } }
         public RepositoryItemCheckEdit Properties { get; }
         public object StyleController { get; set; }
     }

@@ -104,12 +104,12 @@ namespace ASAP2Generator.Tests
 
         T Part<T>(string name) { return Field<T>(Child, name); }
 
-        /// <summary>Clicks the ribbon entry, or the entry of one of its menus, that shows this text.</summary>
+        /// <summary>Clicks the ribbon entry (not a group's label), or the entry of one of its menus, that shows this text.</summary>
         void Click(string text)
         {
             Func<ToolStripItemCollection, IEnumerable<ToolStripItem>> all = null;
             all = items => items.Cast<ToolStripItem>().SelectMany(i => new[] { i }.Concat(i is ToolStripDropDownItem ? all(((ToolStripDropDownItem)i).DropDownItems) : new ToolStripItem[0]));
-            all(((ToolStrip)Field<object>(form, "ribbon")).Items).First(i => i.Text == text).PerformClick();
+            all(((ToolStrip)Field<object>(form, "ribbon")).Items).First(i => i.Text == text && !(i is ToolStripLabel)).PerformClick();
         }
 
         List<string> Load(string command, string file)
