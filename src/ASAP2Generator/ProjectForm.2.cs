@@ -520,7 +520,8 @@ namespace ASAP2Generator
                     // rebit names in list 
                     for (int i = 0; i < selection.Length; i++)
                     {
-                        projectDictionary.McdNames.Add(selection[i].Name, selection[i]);
+                        if (!projectDictionary.McdNames.ContainsKey(selection[i].Name))
+                            projectDictionary.McdNames.Add(selection[i].Name, selection[i]);
                     }
                 }
             }
@@ -569,7 +570,8 @@ namespace ASAP2Generator
                     // rebit names in list 
                     for (int i = 0; i < selection.Length; i++)
                     {
-                        projectDictionary.McdNames.Add(selection[i].Name, selection[i]);
+                        if (!projectDictionary.McdNames.ContainsKey(selection[i].Name))
+                            projectDictionary.McdNames.Add(selection[i].Name, selection[i]);
                     }
                 }
             }
@@ -615,7 +617,8 @@ namespace ASAP2Generator
                     // rebit names in list 
                     for (int i = 0; i < selection.Length; i++)
                     {
-                        projectDictionary.McdNames.Add(selection[i].Name, selection[i]);
+                        if (!projectDictionary.McdNames.ContainsKey(selection[i].Name))
+                            projectDictionary.McdNames.Add(selection[i].Name, selection[i]);
                     }
                 }
             }

@@ -204,7 +204,10 @@ namespace ASAP2Generator.Tests
             Assert.True(project.Changed);
         }
 
-        /// <summary>Copies go through the clipboard under the item type's format and are added as new, manual items.</summary>
+        /// <summary>
+        /// Copies go through the clipboard under the item type's format and are added as new,
+        /// manual items; an item and its copy, of one name, can be edited together.
+        /// </summary>
         [Fact]
         public void CopyAndPasteAddCopiesOfTheSelectedItems()
         {
@@ -220,6 +223,8 @@ namespace ASAP2Generator.Tests
             Assert.NotSame(project.Measurements[1], copy);
             Assert.True(copy.Name == "m_gf" && copy.ManualFlag && copy.KeyName == null);
             Assert.False(project.Measurements[1].ManualFlag);
+            Show(Measurements, 1, 2);
+            Assert.Equal(new[] { "Measurement Properties" }, Answer(() => Click("Edit"), DialogResult.Cancel));
             Show(Groups, 0);
             Menu("Copy");
             Click("Paste");
