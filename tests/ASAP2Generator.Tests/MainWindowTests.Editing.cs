@@ -133,7 +133,7 @@ namespace ASAP2Generator.Tests
 
         /// <summary>
         /// The group panel refuses a bad name, then applies the new group with its dropped
-        /// references, counted into the items' InGroup; editing renames the group where it is a
+        /// references (one deleted again), counted into the items' InGroup; editing renames the group where it is a
         /// subgroup; Cancel or closing the panel keeps the group as it was.
         /// </summary>
         [Fact]
@@ -151,7 +151,13 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new[] { "Group name must be an identifier or identifier path separated by decimal points." }, apply("1H"));
             Assert.Equal(new[] { "Group name must be unique within the project." }, apply("G"));
             Assert.Equal(new[] { "Please close the current group first" }, Answer(() => Click("Create")));
-            Drop("refMeasurementGridControl", new[] { project.Measurements[1], project.Measurements[1] });
+            Drop("refMeasurementGridControl", new[] { project.Measurements[1], project.Measurements[1], project.Measurements[0] });
+            GridView refs = Part<GridView>("groupRefMeasurementGridView");
+            refs.GridControl.Focus();
+            refs.ClearSelection();
+            refs.SelectRow(1);
+            Pump(() => Field<BarItem>(form, "deleteBarButtonItem").Enabled);
+            Assert.Equal(new[] { "Delete the selected refMeasurements?" }, Answer(() => Click("Delete"), DialogResult.Yes));
             Drop("refCharacteristicsGridControl", project.Characteristics.ToArray());
             Drop("subGroupGridControl", project.Groups.ToArray());
             Part<Control>("groupDescriptionMemo").Text = "about H";
