@@ -133,8 +133,8 @@ namespace ASAP2Generator.Tests
 
         /// <summary>
         /// The group panel refuses a bad name, then applies the new group with its dropped
-        /// references (one deleted again), counted into the items' InGroup; editing renames the group where it is a
-        /// subgroup; Cancel or closing the panel keeps the group as it was.
+        /// references (one deleted again), counted into the items' InGroup; Cancel or closing the
+        /// panel keeps the group as it was; a rename follows into the groups holding it.
         /// </summary>
         [Fact]
         public void GroupPanelChecksAndAppliesTheGroup()
@@ -233,6 +233,7 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new[] { "Measurement Properties" }, Answer(() => Click("Edit"), DialogResult.Cancel));
             Show(Groups, 0);
             Menu("Copy");
+            Pump(() => Field<BarItem>(form, "pasteBarButtonItem").Enabled);
             Click("Paste");
             Assert.Equal(2, project.Groups.Count);
             Assert.Equal(2, project.Measurements[0].InGroup);
@@ -272,7 +273,9 @@ namespace ASAP2Generator.Tests
             Start(Editable());
             Project project = Child.ProjectInfo;
             Show(Axes);
-            Part<ContextMenuStrip>("projectGridPopupmenu").Show(form, Point.Empty);
+            ContextMenuStrip menu = Part<ContextMenuStrip>("projectGridPopupmenu");
+            menu.Show(form, Point.Empty);
+            menu.Close();
             Assert.False(Part<ToolStripItem>("moveToCharacteristicItem").Enabled || Part<ToolStripItem>("moveToMeasurementItem").Enabled);
             Show(Measurements, 0);
             Assert.Equal(new[] { "Create New Characteristic" }, Answer(() => Menu("Move to characteristic"), Ok(null)));
