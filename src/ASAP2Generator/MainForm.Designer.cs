@@ -34,6 +34,7 @@ namespace ASAP2Generator
         private DevExpress.XtraBars.BarButtonItem exitBarButtonItem;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup exitRibbonPageGroup;
         private DevExpress.XtraBars.BarButtonItem helpBarButtonItem;
+        private DevExpress.XtraBars.BarButtonItem aboutBarButtonItem;
         private DevExpress.XtraBars.Ribbon.RibbonPageGroup helpRibbonPageGroup;
         private DevExpress.XtraBars.BarEditItem progressBarEdit;
         private DevExpress.XtraEditors.Repository.RepositoryItemProgressBar progressBar;
@@ -116,6 +117,7 @@ namespace ASAP2Generator
             this.generateBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.optionsBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.helpBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
+            this.aboutBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
             this.progressBarEdit = new DevExpress.XtraBars.BarEditItem();
             this.progressBar = new DevExpress.XtraEditors.Repository.RepositoryItemProgressBar();
             this.createBarButtonItem = new DevExpress.XtraBars.BarButtonItem();
@@ -190,6 +192,7 @@ namespace ASAP2Generator
             this.optionsBarButtonItem,
             this.exitBarButtonItem,
             this.helpBarButtonItem,
+            this.aboutBarButtonItem,
             this.progressBarEdit,
             this.createBarButtonItem,
             this.associationButtonItem,
@@ -206,7 +209,7 @@ namespace ASAP2Generator
             this.ribbon.LargeImages = this.ribbonLargeImageCollection;
             this.ribbon.Location = new System.Drawing.Point(0, 0);
             this.ribbon.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.ribbon.MaxItemId = 41;
+            this.ribbon.MaxItemId = 42;
             this.ribbon.Name = "ribbon";
             this.ribbon.Pages.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPage[] {
             this.homeRibbonPage});
@@ -467,6 +470,14 @@ namespace ASAP2Generator
             this.helpBarButtonItem.Name = "helpBarButtonItem";
             this.helpBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.helpBarButtonItem_ItemClick);
             // 
+            // aboutBarButtonItem
+            // 
+            this.aboutBarButtonItem.Caption = "About";
+            this.aboutBarButtonItem.Hint = "Show the version of this program.";
+            this.aboutBarButtonItem.Id = 41;
+            this.aboutBarButtonItem.Name = "aboutBarButtonItem";
+            this.aboutBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.aboutBarButtonItem_ItemClick);
+            // 
             // progressBarEdit
             // 
             this.progressBarEdit.Edit = this.progressBar;
@@ -614,6 +625,7 @@ namespace ASAP2Generator
             // 
             this.helpRibbonPageGroup.AllowTextClipping = false;
             this.helpRibbonPageGroup.ItemLinks.Add(this.helpBarButtonItem);
+            this.helpRibbonPageGroup.ItemLinks.Add(this.aboutBarButtonItem);
             this.helpRibbonPageGroup.KeyTip = "";
             this.helpRibbonPageGroup.Name = "helpRibbonPageGroup";
             this.helpRibbonPageGroup.ShowCaptionButton = false;

@@ -966,6 +966,14 @@ namespace ASAP2Generator
             Help.ShowHelp(this, "icsASAP2Editor.chm", ActiveProjectForm.GetHelpContext());
         }
 
+        private void aboutBarButtonItem_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            using (AboutForm aboutForm = new AboutForm())
+            {
+                aboutForm.ShowDialog(this);
+            }
+        }
+
         /// <summary>
         /// Acts only when exactly one message is selected and that message has a Tag. The Tag is
         /// the project object that the active form locates.
