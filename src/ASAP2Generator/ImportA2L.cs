@@ -338,7 +338,7 @@ namespace ASAP2Generator
                         }
                         // Step to the next axis description. For example, with a description size
                         // of s, the entry j starts at j*s bytes past the buffer start.
-                        pInfo = (IntPtr)((int)pInfo + nAxisDescSize);
+                        pInfo = (IntPtr)((long)pInfo + nAxisDescSize);
                     }
                     
                     // The saved start address is freed, not the advanced pointer.
@@ -896,7 +896,7 @@ namespace ASAP2Generator
                             newGroupElement.Name = A2LParserDllEntry.ByteToString(sGroupElement.Name);
                             // Step to the next record. For example, with a record size of s, the
                             // entry j starts at j*s bytes past its buffer start.
-                            pInfo = (IntPtr)((int)pInfo + groupRefInfoSize);
+                            pInfo = (IntPtr)((long)pInfo + groupRefInfoSize);
                             curGroup.RefCharacteristis.Add(newGroupElement);
                         }
                         pInfo = pMeasurementGroupRef;
@@ -905,7 +905,7 @@ namespace ASAP2Generator
                             GroupElement newGroupElement = new GroupElement();
                             a2lGroupRef sGroupElement = (a2lGroupRef)Marshal.PtrToStructure(pInfo, typeof(a2lGroupRef));
                             newGroupElement.Name = A2LParserDllEntry.ByteToString(sGroupElement.Name);
-                            pInfo = (IntPtr)((int)pInfo + groupRefInfoSize);
+                            pInfo = (IntPtr)((long)pInfo + groupRefInfoSize);
                             curGroup.RefMeasurements.Add(newGroupElement);
                         }
                         pInfo = pSubGroupRef;
@@ -914,7 +914,7 @@ namespace ASAP2Generator
                             GroupElement newGroupElement = new GroupElement();
                             a2lGroupRef sGroupElement = (a2lGroupRef)Marshal.PtrToStructure(pInfo, typeof(a2lGroupRef));
                             newGroupElement.Name = A2LParserDllEntry.ByteToString(sGroupElement.Name);
-                            pInfo = (IntPtr)((int)pInfo + groupRefInfoSize);
+                            pInfo = (IntPtr)((long)pInfo + groupRefInfoSize);
                             curGroup.SubGroups.Add(newGroupElement);
                             // Every named sub group is recorded once with a value of 0, however
                             // many groups list it.
@@ -1106,7 +1106,7 @@ namespace ASAP2Generator
                     curVerbalConversionTable.Values.Add(newVerbalConversionValue);
                     // Step to the next pair. For example, with a pair size of s, the pair i starts
                     // at i*s bytes past the buffer start.
-                    pInfo_Temp = (IntPtr)((int)pInfo_Temp + nTSizeoft);
+                    pInfo_Temp = (IntPtr)((long)pInfo_Temp + nTSizeoft);
                 }
             }
             else
@@ -1131,7 +1131,7 @@ namespace ASAP2Generator
                     newVerbalConversionValue.Input2 = (int)valuePairs.inValue_L;
                     newVerbalConversionValue.Output = A2LParserDllEntry.ByteToString(valuePairs.outValue);
                     curVerbalConversionTable.Values.Add(newVerbalConversionValue);
-                    pInfo_Temp = (IntPtr)((int)pInfo_Temp + nTSizeoft);
+                    pInfo_Temp = (IntPtr)((long)pInfo_Temp + nTSizeoft);
                 }
             }
             // The value buffer is freed before the duplicate prompt, so the returns below do not
