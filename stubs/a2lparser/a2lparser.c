@@ -140,10 +140,11 @@ static double num(void) { next(); return val(T); }
 static int inum(void) { return (int)(unsigned)(long long)num(); }
 static int isnum(void) /* peeks: is the next token a number? */
 {
-    char *save = P, *h = T + (T[0] == '-' || T[0] == '+');
-    int r = next() && !Q && ((*h >= '0' && *h <= '9') || (*h == '.' && h[1] >= '0' && h[1] <= '9'));
+    char *save = P, *h = T + 1;
+    int r = next() && !Q;
+    if (T[0] != '-' && T[0] != '+') h = T;
     P = save;
-    return r;
+    return r && ((*h >= '0' && *h <= '9') || (*h == '.' && h[1] >= '0' && h[1] <= '9'));
 }
 
 static int tasking(void) /* the keyword of an IF_DATA block is in T; skips the block */
