@@ -39,22 +39,23 @@ namespace ASAP2Generator.Tests
       ECU_ADDRESS 0xD000 FORMAT ""%5.0""
       /begin IF_DATA CANAPE_EXT 100 /end IF_DATA
     /end MEASUREMENT
-    /begin MEASUREMENT OilTemp ""oil temperature"" FLOAT32_IEEE NO_COMPU_METHOD 0 0 -40 150
+    /begin MEASUREMENT OilTemp ""oil temperature"" FLOAT32_IEEE CM_Temp 0 0 -40 150
       ECU_ADDRESS 0xD004 // a comment
       /begin IF_DATA TASKING_FLOAT FLOAT32_IEEE 1 /end IF_DATA
     /end MEASUREMENT
     /begin CHARACTERISTIC IdleCurve ""idle speed"" CURVE 0x8000 RL_Word 0 CM_Rpm 0 2000
-      /begin AXIS_DESCR FIX_AXIS OilTemp NO_COMPU_METHOD 4 -40 110 FIX_AXIS_PAR_DIST -40 50 4 /end AXIS_DESCR
+      /begin AXIS_DESCR FIX_AXIS OilTemp CM_Temp 4 -40 110 FIX_AXIS_PAR_DIST -40 50 4 /end AXIS_DESCR
     /end CHARACTERISTIC
-    /begin CHARACTERISTIC SparkMap ""spark advance"" MAP 0x8100 RL_Float 0 NO_COMPU_METHOD -10 50
+    /begin CHARACTERISTIC SparkMap ""spark advance"" MAP 0x8100 RL_Float 0 CM_Temp -10 50
       EXTENDED_LIMITS -20 60
       /begin AXIS_DESCR COM_AXIS EngSpeed CM_Rpm 8 0 8000 AXIS_PTS_REF SpeedAxis /end AXIS_DESCR
-      /begin AXIS_DESCR COM_AXIS OilTemp NO_COMPU_METHOD 4 -40 150 AXIS_PTS_REF TempAxis /end AXIS_DESCR
+      /begin AXIS_DESCR COM_AXIS OilTemp CM_Temp 4 -40 150 AXIS_PTS_REF TempAxis /end AXIS_DESCR
       /begin IF_DATA TASKING_FLOAT FLOAT32_IEEE 1 /end IF_DATA
     /end CHARACTERISTIC
     /begin AXIS_PTS SpeedAxis ""speed axis"" 0x8300 EngSpeed RL_Axis 0 CM_Rpm 8 0 8000 /end AXIS_PTS
-    /begin AXIS_PTS TempAxis ""temperature axis"" 0x8320 OilTemp RL_Axis 0 NO_COMPU_METHOD 4 -40 150 /end AXIS_PTS
+    /begin AXIS_PTS TempAxis ""temperature axis"" 0x8320 OilTemp RL_Axis 0 CM_Temp 4 -40 150 /end AXIS_PTS
     /begin COMPU_METHOD CM_Rpm ""rpm"" RAT_FUNC ""%5.0"" ""rpm"" COEFFS 0 4 0 0 0 1 /end COMPU_METHOD
+    /begin COMPU_METHOD CM_Temp ""temperature"" RAT_FUNC ""%5.1"" ""degC"" COEFFS 0 1 0 0 0 1 /end COMPU_METHOD
     /begin COMPU_METHOD CM_Gear ""gear"" TAB_VERB ""%1.0"" """" COMPU_TAB_REF VT_Gear /end COMPU_METHOD
     /begin COMPU_VTAB VT_Gear ""gears"" TAB_VERB 3 0 ""neutral"" 1 ""first"" 2 ""second"" DEFAULT_VALUE ""unknown"" /end COMPU_VTAB
     /begin COMPU_VTAB_RANGE VR_Temp ""temperature bands"" 2 -40 0 ""cold"" 1 150 ""warm"" /end COMPU_VTAB_RANGE
@@ -79,20 +80,25 @@ namespace ASAP2Generator.Tests
         internal sealed class Answerer : IDisposable
         {
             private readonly string answer;
+            private readonly Timer timer = new Timer { Interval = 50 };
+            private readonly HashSet<Form> answered = new HashSet<Form>();
             public readonly List<string> Titles = new List<string>();
 
             public Answerer(string answer)
             {
                 this.answer = answer;
-                Application.Idle += OnIdle;
+                timer.Tick += OnTick;
+                timer.Start();
             }
 
-            private void OnIdle(object sender, EventArgs e)
+            private void OnTick(object sender, EventArgs e)
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!form.Visible || form.DialogResult != DialogResult.None)
+                    // MessageDlg is shown again for each prompt: it is answered once each time.
+                    if (!form.Visible || !answered.Add(form))
                         continue;
+                    form.VisibleChanged += delegate { if (!form.Visible) answered.Remove(form); };
                     Titles.Add(form.Text);
                     Button button = Buttons(form).FirstOrDefault(b => b.Text.Replace("&", "") == answer);
                     if (button != null)
@@ -115,7 +121,7 @@ namespace ASAP2Generator.Tests
 
             public void Dispose()
             {
-                Application.Idle -= OnIdle;
+                timer.Dispose();
             }
         }
 
@@ -126,9 +132,15 @@ namespace ASAP2Generator.Tests
             return path;
         }
 
-        private static bool Import(Project project, string path, bool prompts = false)
+        private static bool Import(Project project, string path, bool prompts = false, ProjectItemDictionary dictionary = null)
         {
-            return new ImportA2L(project, new ProjectItemDictionary(project)).LoadA2L(path, prompts);
+            return new ImportA2L(project, dictionary ?? new ProjectItemDictionary(project)).LoadA2L(path, prompts);
+        }
+
+        /// <summary>An unnamed project with the hand-written file's CAN ids, so no prompt asks to replace them.</summary>
+        private static Project Target()
+        {
+            return new Project { Name = null, CRO = 0x7E0, DTO = 0x7E8 };
         }
 
         private static Project GeneratedSource()
@@ -225,6 +237,135 @@ namespace ASAP2Generator.Tests
                 Assert.Empty(answerer.Titles);
             }
             Assert.Equal(Describe(source), Describe(imported));
+        }
+
+        [Fact]
+        public void ImportReadsAHandWrittenA2l()
+        {
+            Project project = new Project { Name = null };
+            using (Answerer answerer = new Answerer("Yes"))
+            {
+                Assert.True(Import(project, WriteA2l(HandWritten)));
+                Assert.Equal(new[] { "CCP ID Information" }, answerer.Titles);
+            }
+
+            Assert.Equal("Demo|demo project|Engine|engine ecu|XCP|SeedKey.dll|7E0|7E8", string.Join("|", project.Name, project.Description,
+                project.ModuleName, project.ModuleDescription, project.Protocol, project.SecurityDll, project.CRO.ToString("X"), project.DTO.ToString("X")));
+            Assert.Equal(new[] { "10 ms 1 10", "100 ms 2 100" }, project.Events.Select(e => e.EventName + " " + e.EventNumber + " " + e.Period));
+            Assert.Equal(new[] { "EngSpeed UWORD D000 %5.0", "OilTemp FLOAT32_TASKING D004 " }, project.Measurements.Select(m => m.Name + " " + m.DataType + " " + m.Address.ToString("X") + " " + m.Format));
+
+            Characteristic curve = project.Characteristics[0], map = project.Characteristics[1];
+            Assert.Equal("IdleCurve CURVE UWORD 8000 RL_Word", string.Join(" ", curve.Name, curve.Type, curve.DataType, curve.Address.ToString("X"), curve.Deposit));
+            Assert.Equal("FIX_AXIS OilTemp FIX_AXIS_PAR_DIST -40,50,4", string.Join(" ", curve.XAxisDescription.AxisType, curve.XAxisDescription.InputQuantity, curve.XAxisDescription.FixAxisCalc, string.Join(",", curve.XAxisDescription.FixedAxisPointsList)));
+            Assert.Null(curve.YAxisDescription);
+            Assert.Equal("SparkMap MAP FLOAT32_TASKING -20 60 SpeedAxis TempAxis", string.Join(" ", map.Name, map.Type, map.DataType, map.ExtendedLowerLimit, map.ExtendedUpperLimit, map.XAxisDescription.AxisPointsReference, map.YAxisDescription.AxisPointsReference));
+            Assert.Equal(new[] { "SpeedAxis EngSpeed SWORD 8", "TempAxis OilTemp SWORD 4" }, project.AxisPoints.Select(a => a.Name + " " + a.InputQuantity + " " + a.DataType + " " + a.MaxAxisPoints));
+            Assert.Equal(new[] { "CM_Rpm RAT_FUNC 4 rpm ", "CM_Temp RAT_FUNC 1 degC ", "CM_Gear TAB_VERB 0  VT_Gear" }, project.ConversionMethods.Select(c => c.Name + " " + c.ConversionType + " " + c.CoefficientB + " " + c.Unit + " " + c.ConversionTable));
+            Assert.Equal(new[] { "VT_Gear False unknown 0..0=neutral,1..1=first,2..2=second", "T_Lin True True  0..0=0,100..100=1000", "VR_Temp False  -40..0=cold,1..150=warm" },
+                project.VerbalConversionTables.Select(t => t.Name + " " + t.Numerical + (t.Numerical ? " " + t.Interpolation : "") + " " + t.DefaultValue + " " + string.Join(",", t.Values.Select(v => v.Input + ".." + v.Input2 + "=" + v.Output))));
+            Assert.Equal(new[] { "RL_Word UWORD", "RL_Float FLOAT32_IEEE", "RL_Axis X 2 SWORD" }, project.RecordLayouts.Select(r => r.Name + " " + (r.FunctionValues != null ? r.FunctionValues.DataType.ToString() : "X " + r.AxisPointsX.Position + " " + r.AxisPointsX.DataType)));
+            Assert.Equal(new[] { "All True Curves  EngSpeed,OilTemp", "Curves False  IdleCurve,SparkMap " }, project.Groups.Select(g => g.Name + " " + g.Root + " " + string.Join(",", g.SubGroups.Select(e => e.Name))
+                + " " + string.Join(",", g.RefCharacteristis.Select(e => e.Name)) + " " + string.Join(",", g.RefMeasurements.Select(e => e.Name))));
+        }
+
+        [Fact]
+        public void ImportRefusesAFileThatIsNotA2l()
+        {
+            Project project = new Project();
+            Assert.False(Import(project, WriteA2l("This is a text file.\n/begin NOTES about nothing /end NOTES\n")));
+            Assert.False(Import(project, Path.Combine(Path.GetTempPath(), "missing-" + Guid.NewGuid() + ".a2l")));
+            Assert.Equal("Project_1", project.Name);
+            Assert.Empty(project.Measurements);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void BatchGenerationTakesAnA2lOrAFolderOfThem(bool folder)
+        {
+            LicenseMgr.nLicenseType = LicenseType.FULL_LICENSE;
+            string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string source = WriteA2l(HandWritten, dir);
+            if (folder)
+            {
+                WriteA2l("/begin PROJECT Other \"\" /begin MODULE M \"\"\n/begin MEASUREMENT Extra \"\" UBYTE CM_Rpm 0 0 0 255 ECU_ADDRESS 0xD008 /end MEASUREMENT\n/end MODULE /end PROJECT\n", dir);
+            }
+            string map = Path.Combine(dir, "symbols.map");
+            File.WriteAllText(map, "SYMBOL TABLE OF MODULE:  demo\n0D000h PUBLIC VAR --- --- EngSpeed\n");
+            string output = Path.Combine(dir, "out.a2l.txt");
+
+            using (Answerer answerer = new Answerer("Yes"))
+            {
+                Assert.True(new CmdGenerator().GenerateA2l(LoadFileType.KEIL166, folder ? dir : source, map, output));
+                Assert.DoesNotContain(answerer.Titles, t => t != "CCP ID Information");
+            }
+
+            string[] lines = File.ReadAllLines(output);
+            Assert.Contains("        CAN_ID_MASTER 0x7E0", lines);
+            Assert.Contains("      ALIGNMENT_BYTE 1", lines);
+            Assert.Single(lines, line => line.Contains("/begin IF_DATA XCP"));
+            Assert.Contains(lines, line => line.Contains("/begin CHARACTERISTIC SparkMap"));
+            Assert.Equal(folder, lines.Any(line => line.Contains("/begin MEASUREMENT Extra")));
+        }
+
+        [Fact]
+        public void DuplicatesFollowTheAnswers()
+        {
+            string path = WriteA2l(HandWritten);
+            Project project = Target();
+            ProjectItemDictionary dictionary = new ProjectItemDictionary(project);
+            // Measurements, characteristics and axis points share one name index: a measurement
+            // whose name a characteristic holds is left out. Value and range tables share another:
+            // the range table replaces the value table of its name.
+            Characteristic holder = new Characteristic { Name = "OilTemp" };
+            project.Characteristics.Add(holder);
+            dictionary.UpdateCharacteristicState(holder);
+            VerbalConversionTable valueTable = new VerbalConversionTable("VR_Temp");
+            project.VerbalConversionTables.Add(valueTable);
+            dictionary.UpdateConversionTableState(valueTable);
+            Assert.True(Import(project, path, false, dictionary));
+            Assert.Equal(new[] { "EngSpeed" }, project.Measurements.Select(m => m.Name));
+            Assert.Contains(holder, project.Characteristics);
+            Assert.Equal(-40, project.VerbalConversionTables.Single(t => t.Name == "VR_Temp").Values[0].Input);
+
+            // Without prompts a second import replaces each item; "No" keeps them, one prompt an
+            // item; "Yes to All" replaces them all after one prompt.
+            Func<Measurement> speed = () => project.Measurements.Single();
+            speed().LowerLimit = 1;
+            Assert.True(Import(project, path, false, dictionary));
+            Assert.Equal(0, speed().LowerLimit);
+            speed().LowerLimit = 1;
+            using (Answerer no = new Answerer("No"))
+            {
+                Assert.True(Import(project, path, true, dictionary));
+                Assert.Equal(16, no.Titles.Count);
+                Assert.All(no.Titles, t => Assert.StartsWith("Duplication", t));
+            }
+            Assert.Equal(1, speed().LowerLimit);
+            using (Answerer all = new Answerer("Yes to All"))
+            {
+                Assert.True(Import(project, path, true, dictionary));
+                Assert.Equal(new[] { "Duplication RecordLayout" }, all.Titles);
+            }
+            Assert.Equal(0, speed().LowerLimit);
+            Assert.Equal("1 3 2 3 3 3 2", string.Join(" ", project.Measurements.Count, project.Characteristics.Count, project.AxisPoints.Count,
+                project.ConversionMethods.Count, project.VerbalConversionTables.Count, project.RecordLayouts.Count, project.Groups.Count));
+
+            // Cancel stops the import: nothing after the first duplicate comes in.
+            Project fresh = Target();
+            ProjectItemDictionary freshDictionary = new ProjectItemDictionary(fresh);
+            RecordLayout layout = new RecordLayout { Name = "RL_Word" };
+            fresh.RecordLayouts.Add(layout);
+            freshDictionary.UpdateRecordLayoutState(layout);
+            using (Answerer cancel = new Answerer("Cancel"))
+            {
+                Assert.True(Import(fresh, path, true, freshDictionary));
+                Assert.Single(cancel.Titles);
+            }
+            Assert.Same(layout, fresh.RecordLayouts.Single());
+            Assert.Empty(fresh.VerbalConversionTables);
+            Assert.Empty(fresh.Measurements);
         }
     }
 }
