@@ -100,22 +100,11 @@ namespace ASAP2Generator.Tests
                         continue;
                     form.VisibleChanged += delegate { if (!form.Visible) answered.Remove(form); };
                     Titles.Add(form.Text);
-                    Button button = Buttons(form).FirstOrDefault(b => b.Text.Replace("&", "") == answer);
+                    Button button = form.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == answer);
                     if (button != null)
                         button.PerformClick();
                     else
                         form.Close();
-                }
-            }
-
-            private static IEnumerable<Button> Buttons(Control control)
-            {
-                foreach (Control child in control.Controls)
-                {
-                    if (child is Button)
-                        yield return (Button)child;
-                    foreach (Button button in Buttons(child))
-                        yield return button;
                 }
             }
 
