@@ -201,7 +201,7 @@ namespace ASAP2Generator
         /// Builds the module-qualified path of a variable from the outermost parent inward.
         /// Example: module "M", parent "S", variable "x" gives "M|S|x".
         /// </summary>
-        private static string GetSelectedVariableKeyName(Variable currentVariable)
+        private string GetSelectedVariableKeyName(Variable currentVariable)
         {
             string key = currentVariable.Name;
             for (Variable var = currentVariable.ParentVarialbe; var != null; var = var.ParentVarialbe)
@@ -300,7 +300,7 @@ namespace ASAP2Generator
                         bool findConst = false;
                         if (type != null)
                         {
-                            for (int i = 0; i < ((Enumeration)type).Size; i++)
+                            for (int i = 0; i < ((Enumeration)type).Constants.Count; i++)
                             {
                                 if (((Enumeration)type).Constants[i].Name == enumConstantName)
                                 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.Data;
-using DevExpress.Data.Filtering;
 using PrineTro;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
