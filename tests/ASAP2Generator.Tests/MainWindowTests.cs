@@ -45,7 +45,8 @@ namespace ASAP2Generator.Tests
 
         /// <summary>
         /// Runs action, answering its modal windows in turn: a message box with the next
-        /// DialogResult, a file dialog with the next path (typed in and confirmed); returns their
+        /// DialogResult, a file dialog with the next path (typed in and confirmed), any window with the
+        /// next Action<Form>; returns their
         /// texts (a file dialog's title).
         /// </summary>
         static List<string> Answer(Action action, params object[] answers)
@@ -67,6 +68,7 @@ namespace ASAP2Generator.Tests
                             Field<ComboBox>(dialog, "fileNameComboBox").Text = (string)answer;
                             Field<Button>(dialog, "openSaveButton").PerformClick();
                         }
+                        else if (answer is Action<Form>) ((Action<Form>)answer)(box);
                         else box.DialogResult = (DialogResult)answer;
                     }
                 };
