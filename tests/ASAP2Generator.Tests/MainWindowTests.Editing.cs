@@ -22,7 +22,7 @@ namespace ASAP2Generator.Tests
     /// </summary>
     public partial class MainWindowTests
     {
-        const int Measurements = 0, Characteristics = 1, Axes = 2, Methods = 3, Tables = 4, Layouts = 5, Groups = 6;
+        const int Measurements = 0, Characteristics = 1, Axes = 2, Methods = 3, Tables = 4, RecordLayouts = 5, Groups = 6;
 
         /// <summary>A project on dwarf4.elf: two measurements, a characteristic, a group G holding m_gu8.</summary>
         string Editable()
@@ -94,7 +94,7 @@ namespace ASAP2Generator.Tests
             Project project = Child.ProjectInfo;
             var lists = new System.Collections.IList[] { project.Measurements, project.Characteristics, project.AxisPoints, project.ConversionMethods, project.VerbalConversionTables, project.RecordLayouts };
             List<string> titles = new List<string>();
-            for (int tab = Measurements; tab <= Layouts; tab++)
+            for (int tab = Measurements; tab <= RecordLayouts; tab++)
             {
                 Show(tab);
                 int count = lists[tab].Count;
@@ -126,7 +126,7 @@ namespace ASAP2Generator.Tests
             Assert.False(project.Changed);
         }
 
-        void Drop(string grid, object items)
+        void DropOn(string grid, object items)
         {
             Raise(Part<Control>(grid), "OnDragDrop", new DragEventArgs(new DataObject(items), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
         }
@@ -151,15 +151,15 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new[] { "Group name must be an identifier or identifier path separated by decimal points." }, apply("1H"));
             Assert.Equal(new[] { "Group name must be unique within the project." }, apply("G"));
             Assert.Equal(new[] { "Please close the current group first" }, Answer(() => Click("Create")));
-            Drop("refMeasurementGridControl", new[] { project.Measurements[1], project.Measurements[1], project.Measurements[0] });
+            DropOn("refMeasurementGridControl", new[] { project.Measurements[1], project.Measurements[1], project.Measurements[0] });
             GridView refs = Part<GridView>("groupRefMeasurementGridView");
             refs.GridControl.Focus();
             refs.ClearSelection();
             refs.SelectRow(1);
             Pump(() => Field<BarItem>(form, "deleteBarButtonItem").Enabled);
             Assert.Equal(new[] { "Delete the selected refMeasurements?" }, Answer(() => Click("Delete"), DialogResult.Yes));
-            Drop("refCharacteristicsGridControl", project.Characteristics.ToArray());
-            Drop("subGroupGridControl", project.Groups.ToArray());
+            DropOn("refCharacteristicsGridControl", project.Characteristics.ToArray());
+            DropOn("subGroupGridControl", project.Groups.ToArray());
             Part<Control>("groupDescriptionMemo").Text = "about H";
             Part<CheckBox>("groupRootCheck").Checked = true;
             Assert.Empty(apply("H"));
@@ -176,7 +176,7 @@ namespace ASAP2Generator.Tests
             Raise(View(Groups).GridControl, "OnDoubleClick", EventArgs.Empty);
             panel.Close();
             Click("Create");
-            Drop("subGroupGridControl", new[] { g });
+            DropOn("subGroupGridControl", new[] { g });
             Assert.Empty(apply("K"));
             Assert.Equal("G", g.Name);
             Assert.Equal(2, g.InGroup);
@@ -186,7 +186,7 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new[] { "G1", "G1" }, project.Groups.Skip(1).Select(x => x.SubGroups.Single().Name));
             Show(Groups, 1);
             Click("Edit");
-            Drop("refMeasurementGridControl", new[] { new Measurement("ghost", "ghost", DataType.UBYTE) });
+            DropOn("refMeasurementGridControl", new[] { new Measurement("ghost", "ghost", DataType.UBYTE) });
             Assert.Equal(new[] { "Measurement 'ghost' does not exist, Please delete it first " }, apply("H"));
             Assert.Equal(DockVisibility.Visible, panel.Visibility);
             Show(Groups, 0, 1);

@@ -45,8 +45,8 @@ namespace ASAP2Generator.Tests
 
         /// <summary>
         /// Runs action, answering its modal windows in turn: a message box with the next
-        /// DialogResult, a file dialog with the next path (typed in and confirmed), any other window
-        /// with the next Action&lt;Form&gt;; returns their
+        /// DialogResult, a file dialog with the next path (typed in and confirmed), any window with the
+        /// next Action<Form>; returns their
         /// texts (a file dialog's title).
         /// </summary>
         static List<string> Answer(Action action, params object[] answers)
