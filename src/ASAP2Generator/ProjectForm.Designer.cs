@@ -997,6 +997,7 @@ namespace ASAP2Generator
             this.tabControl.SelectedTabPage = this.measurementsTabPage;
             this.tabControl.Size = new System.Drawing.Size(726, 566);
             this.tabControl.TabIndex = 9;
+            this.tabControl.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.tabControl_SelectedPageChanged);
             this.tabControl.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
             this.measurementsTabPage,
             this.characteristicsTabPage,

@@ -10,6 +10,7 @@ using DevExpress.XtraEditors.Controls;
 namespace DevExpress.XtraTab
 {
     public class TabPageChangedEventArgs : EventArgs { }
+    public delegate void TabPageChangedEventHandler(object sender, TabPageChangedEventArgs e);
 
     /// <summary>A tab page; it adds no children of its own to Controls.</summary>
     public class XtraTabPage : TabPage { }
@@ -18,6 +19,12 @@ namespace DevExpress.XtraTab
     {
         public XtraTabPage SelectedTabPage { get { return SelectedTab as XtraTabPage; } set { SelectedTab = value; } }
         public BorderStyles BorderStyle { get; set; }
+        public event TabPageChangedEventHandler SelectedPageChanged;
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            if (SelectedPageChanged != null) SelectedPageChanged(this, new TabPageChangedEventArgs());
+        }
         void ISupportInitialize.BeginInit() { }
         void ISupportInitialize.EndInit() { }
     }

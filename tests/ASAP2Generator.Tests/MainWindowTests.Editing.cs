@@ -240,6 +240,14 @@ namespace ASAP2Generator.Tests
         }
 
         [Fact]
+        public void ChangingTheTabFocusesItsGrid()
+        {
+            Start(Editable());
+            Part<XtraTabControl>("tabControl").SelectedTabPage = Part<XtraTabPage>("axisptsTabPage");
+            Pump(() => View(Axes).GridControl.Focused);
+        }
+
+        [Fact]
         public void SelectAllSelectsEveryRowOfTheTab()
         {
             Start(Editable());
