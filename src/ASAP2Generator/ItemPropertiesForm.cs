@@ -129,29 +129,11 @@ namespace ASAP2Generator
         /// </summary>
         protected void okButton_Click(object sender, EventArgs e)
         {
-            ValidationSummary summary = new ValidationSummary();
-            foreach (IPropertyBinding binding in bindings)
+            int[] addresses = items.Select(item => item.Address).ToArray();
+            if (!ValidateAndRead(bindings))
             {
-                try
-                {
-                    binding.Validate();
-                }
-                catch (ValidationException exception)
-                {
-                    summary.Errors.Add(exception);
-                }
-            }
-            if (summary.Errors.Count > 0)
-            {
-                MessageBox.Show(summary.ToString(), "Error", MessageBoxButtons.OK);
                 DialogResult = DialogResult.None;
                 return;
-            }
-
-            int[] addresses = items.Select(item => item.Address).ToArray();
-            foreach (IPropertyBinding binding in bindings)
-            {
-                binding.Read();
             }
             for (int i = 0; i < items.Length; i++)
             {
@@ -168,6 +150,36 @@ namespace ASAP2Generator
                 items[0].InterfaceDatas.AddRange(interfaceDatas);
             }
             DialogResult = DialogResult.OK;
+        }
+
+        /// <summary>
+        /// Validates every binding: the failed rules are shown in one message and false comes back.
+        /// Otherwise the controls are read into the data. The property dialogs' OK runs through it.
+        /// </summary>
+        internal static bool ValidateAndRead(List<IPropertyBinding> bindings)
+        {
+            ValidationSummary summary = new ValidationSummary();
+            foreach (IPropertyBinding binding in bindings)
+            {
+                try
+                {
+                    binding.Validate();
+                }
+                catch (ValidationException exception)
+                {
+                    summary.Errors.Add(exception);
+                }
+            }
+            if (summary.Errors.Count > 0)
+            {
+                MessageBox.Show(summary.ToString(), "Error", MessageBoxButtons.OK);
+                return false;
+            }
+            foreach (IPropertyBinding binding in bindings)
+            {
+                binding.Read();
+            }
+            return true;
         }
 
         protected void addInterfaceDataButton_Click(object sender, EventArgs e)

@@ -96,26 +96,9 @@ namespace ASAP2Generator
         private void okButton_Click(object sender, EventArgs e)
         {
             eventsGrid.EndEdit();
-            ValidationSummary summary = new ValidationSummary();
-            foreach (IPropertyBinding binding in bindings)
+            if (!ItemPropertiesForm.ValidateAndRead(bindings))
             {
-                try
-                {
-                    binding.Validate();
-                }
-                catch (ValidationException ex)
-                {
-                    summary.Errors.Add(ex);
-                }
-            }
-            if (summary.Errors.Count > 0)
-            {
-                MessageBox.Show(summary.ToString(), "Error", MessageBoxButtons.OK);
                 return;
-            }
-            foreach (IPropertyBinding binding in bindings)
-            {
-                binding.Read();
             }
             events.Clear();
             events.AddRange(editedEvents);

@@ -66,26 +66,9 @@ namespace ASAP2Generator
         /// </summary>
         private void okButton_Click(object sender, EventArgs e)
         {
-            ValidationSummary summary = new ValidationSummary();
-            foreach (IPropertyBinding binding in bindings)
+            if (!ItemPropertiesForm.ValidateAndRead(bindings))
             {
-                try
-                {
-                    binding.Validate();
-                }
-                catch (ValidationException ex)
-                {
-                    summary.Errors.Add(ex);
-                }
-            }
-            if (summary.Errors.Count > 0)
-            {
-                MessageBox.Show(summary.ToString(), "Error", MessageBoxButtons.OK);
                 return;
-            }
-            foreach (IPropertyBinding binding in bindings)
-            {
-                binding.Read();
             }
             this.DialogResult = DialogResult.OK;
         }
