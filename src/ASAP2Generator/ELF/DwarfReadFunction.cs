@@ -128,22 +128,7 @@ namespace ASAP2Generator.ELF
 
         public static uint get_unsigned_32(byte[] info_ptr, uint start_index)
         {
-            uint u32 = 0;
-            int count = 4;
-            int index = 0;
-            while (count-- > 0)
-            {
-                if (ByteOrder.LsbOrder)
-                {
-                    u32 += ((uint)info_ptr[start_index++] << index * 8);
-                    index++;
-                }
-                else
-                {
-                    u32 = (u32 << 8) + info_ptr[start_index++];
-                }
-            }
-            return u32;
+            return (uint)get_signed_32(info_ptr, start_index);
         }
 
         public static int get_signed_32(byte[] info_ptr, uint start_index)
