@@ -63,6 +63,7 @@ namespace ASAP2Generator
             // 
             // versionLabel
             // 
+            this.versionLabel.AutoSize = true;
             this.versionLabel.BackColor = System.Drawing.Color.White;
             this.versionLabel.Location = new System.Drawing.Point(247, 49);
             this.versionLabel.Name = "versionLabel";

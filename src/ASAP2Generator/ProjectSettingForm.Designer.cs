@@ -484,6 +484,7 @@ namespace ASAP2Generator
             this.MinimizeBox = false;
             this.Name = "ProjectSettingForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.Text = "Project Settings";
             this.ResumeLayout(false);
             this.PerformLayout();
 

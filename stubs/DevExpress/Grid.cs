@@ -136,6 +136,9 @@ namespace DevExpress.XtraGrid
             foreach (int handle in selected) if (handle < DataRowCount) Rows[handle].Selected = true;
         }
 
+        /// <summary>Shown where an image column has no image for a cell: Mono draws a cross for none.</summary>
+        static readonly Image Blank = new Bitmap(1, 1);
+
         void OnValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
             GridColumn column = Columns[e.ColumnIndex].Tag as GridColumn;
@@ -144,7 +147,7 @@ namespace DevExpress.XtraGrid
             object value = column.UnboundType != UnboundColumnType.Bound ? View.GetUnboundValue(column, e.RowIndex)
                 : Property(row, column.FieldName)?.GetValue(row);
             RepositoryItemImageComboBox images = column.ColumnEdit as RepositoryItemImageComboBox;
-            e.Value = images != null ? images.GetImage(value) : value;
+            e.Value = images != null ? images.GetImage(value) ?? Blank : value;
         }
 
         void OnValuePushed(object sender, DataGridViewCellValueEventArgs e)

@@ -73,7 +73,7 @@ namespace DevExpress.XtraTreeList
         TreeListNode anchor, pendingSingle;
         Point downAt;
 
-        public TreeList() { HideSelection = true; FullRowSelect = true; }
+        public TreeList() { HideSelection = true; FullRowSelect = true; DrawMode = TreeViewDrawMode.OwnerDrawText; }
 
         public TreeListColumnCollection Columns { get; } = new TreeListColumnCollection();
         public TreeListOptionsBehavior OptionsBehavior { get; } = new TreeListOptionsBehavior();
@@ -149,6 +149,21 @@ namespace DevExpress.XtraTreeList
             if (node == null || expandingInCode) return;
             BeforeExpand?.Invoke(this, new BeforeExpandEventArgs(node));
             node.RemovePlaceholder();
+        }
+
+        /// <summary>
+        /// Draws a node's text in its own colours, which the selection sets, and the focused tree's
+        /// selected node highlighted; Mono would draw the selected node of an unfocused tree on the
+        /// tree's background in the node's highlight text colour.
+        /// </summary>
+        protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+        {
+            bool focused = Focused && e.Node == SelectedNode;
+            Color back = focused ? SystemColors.Highlight : e.Node.BackColor.IsEmpty ? BackColor : e.Node.BackColor;
+            using (SolidBrush brush = new SolidBrush(back)) e.Graphics.FillRectangle(brush, e.Bounds);
+            TextRenderer.DrawText(e.Graphics, e.Node.Text, e.Node.NodeFont ?? Font, e.Bounds,
+                focused ? SystemColors.HighlightText : e.Node.ForeColor.IsEmpty ? ForeColor : e.Node.ForeColor, back, TextFormatFlags.VerticalCenter | TextFormatFlags.NoPrefix);
+            base.OnDrawNode(e);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
