@@ -1029,6 +1029,7 @@ namespace ASAP2Generator
 
             // Line breaks and quotes are escaped so the literal stays on one line. For example,
             // a"b followed by a newline becomes "a\"b\n".
+            text = text.Replace("\\", "\\\\");   // replace \ with \\
             text = text.Replace("\r", "\\r");
             text = text.Replace("\n", "\\n");
             text = text.Replace("\"", "\\\"");   // replace " with \"

@@ -213,6 +213,7 @@ namespace ASAP2Generator.Tests
         public void ImportReadsBackWhatTheGeneratorWrote()
         {
             Project source = GeneratedSource();
+            source.Measurements[1].LongIdentifier = @"C:\ecu\";
             string path = WriteA2l("");
             using (Asap2Generator generator = new Asap2Generator(path))
             {
