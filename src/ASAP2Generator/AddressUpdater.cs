@@ -32,7 +32,8 @@ namespace ASAP2Generator
         }
 
         /// <summary>
-        /// A failing measurement does not stop the rest. It keeps whatever Address it had before.
+        /// A failing measurement does not stop the rest. It keeps whatever Address it had before,
+        /// and all failures are thrown together once every measurement has been tried.
         /// </summary>
         public void Update(Project project)
         {
@@ -50,6 +51,11 @@ namespace ASAP2Generator
                 {
                     failures.Add(ex);
                 }
+            }
+
+            if (failures.Count > 0)
+            {
+                throw new InvalidOperationException(string.Join(Environment.NewLine, failures.Select(f => f.Message).ToArray()), failures[0]);
             }
         }
 
@@ -144,7 +150,7 @@ namespace ASAP2Generator
                     address += member.Offset;
                 }
 
-                type = member.Type;
+                type = member.UnderlyingType;
             }
             return address;
         }
