@@ -50,6 +50,10 @@ namespace ASAP2Generator
         {
             // The timer stops before the close, so no tick reads controls after the form closes.
             this.timer1.Enabled = false;
+            if (e.Error != null)
+            {
+                MessageBox.Show(this, e.Error.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             this.Close();
         }
 
