@@ -39,7 +39,7 @@ namespace ASAP2Generator
         public  static int CHARACTAXIS_CONVERSION_NOTEXIST = 4194304;
         public  static int DEPOSIT_TYPE_IVALID = 8388608;
         public  static int XAXIS_REF_AXISPOINT_NOTEXIST = 16777216;
-        public  static int YAXIS_REF_AXISPOINT_NOTEXIST = 16777216;
+        public  static int YAXIS_REF_AXISPOINT_NOTEXIST = 67108864;
         public  static int FORMAT_INV_NULL=33554432;
     }
 
