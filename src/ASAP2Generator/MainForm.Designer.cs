@@ -300,7 +300,7 @@ namespace ASAP2Generator
             this.exitBarButtonItem.Hint = "Exit this application.";
             this.exitBarButtonItem.Id = 15;
             this.exitBarButtonItem.ImageIndex = 11;
-            this.exitBarButtonItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.E | System.Windows.Forms.Keys.Control));
+            this.exitBarButtonItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.Q | System.Windows.Forms.Keys.Control));
             this.exitBarButtonItem.LargeImageIndex = 11;
             this.exitBarButtonItem.Name = "exitBarButtonItem";
             this.exitBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.exitBarButtonItem_ItemClick);
@@ -496,7 +496,7 @@ namespace ASAP2Generator
             this.createBarButtonItem.Hint = "Create a new item.";
             this.createBarButtonItem.Id = 26;
             this.createBarButtonItem.ImageIndex = 13;
-            this.createBarButtonItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.C | System.Windows.Forms.Keys.Control));
+            this.createBarButtonItem.ItemShortcut = new DevExpress.XtraBars.BarShortcut((System.Windows.Forms.Keys.N | System.Windows.Forms.Keys.Shift | System.Windows.Forms.Keys.Control));
             this.createBarButtonItem.LargeImageIndex = 13;
             this.createBarButtonItem.Name = "createBarButtonItem";
             this.createBarButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.createBarButtonItem_ItemClick);
