@@ -65,8 +65,8 @@ namespace ASAP2Generator
         }
 
         /// <summary>
-        /// True once any load has produced modules, including a load made before the current
-        /// project was opened.
+        /// True when the last load produced modules, including a load made before the current
+        /// project was opened. A failed load clears them.
         /// </summary>
         public bool SymbolsLoaded
         {
@@ -126,7 +126,7 @@ namespace ASAP2Generator
                 mapFileParser = new MapFileParser();
 
                 // modules, enumTypes and enumNames are assigned only when Parse returns. If it
-                // throws, they keep the values of the previous load.
+                // throws, they and the file name are cleared, so the failed file is not recorded.
                 modules = mapFileParser.Parse(loadFileInformation.FileName,
                     loadFileInformation.FileType, out enumTypes, out enumNames);
 
@@ -135,6 +135,10 @@ namespace ASAP2Generator
             }
             catch (Exception exception)
             {
+                modules = null;
+                enumTypes = null;
+                enumNames = null;
+                symbolFileName = null;
                 ShowError(exception, "Load Symbols");
             }
 
@@ -282,7 +286,7 @@ namespace ASAP2Generator
                         Messages = ActiveProjectForm.ProjectDictionary.Messages;
                     }
                 }
-                else//parse the new file,and then set the properties.
+                else if (!loadSymbolsBackgroundWorker.IsBusy)//parse the new file,and then set the properties.
                 {
                     loadBarButtonItem.Enabled = false;
                     Cursor = Cursors.WaitCursor;
@@ -295,7 +299,8 @@ namespace ASAP2Generator
                         ActiveProjectForm.ProjectInfo.AssociatedFileName,
                         ActiveProjectForm.ProjectInfo.AssociatedFiletype);
                     // RunWorkerAsync throws while the worker is still busy. This is why the Load
-                    // button is disabled until RunWorkerCompleted runs.
+                    // button is disabled until RunWorkerCompleted runs, and a busy worker skips
+                    // this branch.
                     loadSymbolsBackgroundWorker.RunWorkerAsync(newLoadInformation);
                     updateProgressTimer.Enabled = true;
                 }
@@ -563,7 +568,7 @@ namespace ASAP2Generator
             }
             else
             {
-                loadBarButtonItem.Enabled = true;
+                loadBarButtonItem.Enabled = !loadSymbolsBackgroundWorker.IsBusy;
                 saveAsBarButtonItem.Enabled = true;
                 saveBarButtonItem.Enabled = true;
                 optionsBarButtonItem.Enabled = true;
@@ -1051,6 +1056,11 @@ namespace ASAP2Generator
         private void OnRecentMapFilesClick(PrineTro.RecentFileData recentFileData)
         {
             if (string.IsNullOrEmpty(recentFileData.FileName) || string.IsNullOrEmpty(recentFileData.FileType))
+            {
+                return;
+            }
+
+            if (loadSymbolsBackgroundWorker.IsBusy)
             {
                 return;
             }
