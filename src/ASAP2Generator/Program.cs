@@ -184,6 +184,7 @@ namespace ASAP2Generator
 
                             while ((line = reader.ReadLine()) != null)
                             {
+                                writer.WriteLine(line);
                                 if (line.IndexOf("/end") >= 0) break;
                             }
                         }
@@ -282,6 +283,11 @@ namespace ASAP2Generator
 
                     if (project != null)
                         projectDictionary = new ProjectItemDictionary(project);
+                    else
+                    {
+                        System.Windows.Forms.MessageBox.Show(String.Format("Failed to load prj file '{0}'", pathName));
+                        return false;
+                    }
                 }
             }
 
