@@ -506,7 +506,7 @@ namespace ASAP2Generator
                             DataType types = project.DefaultDatatype;
 
                             // conversion method
-                            defaultConversionMethodName = GetDefaultConversionMethodName();
+                            defaultConversionMethodName = GetDefaultEnumConversionMethodName(ieeeType as ASAP2Generator.Ieee695.Enumeration);
 
                             if (arrayNum == 0)
                             {
@@ -852,9 +852,9 @@ namespace ASAP2Generator
                 //locate specified item
                 for (i = 0; i < this.measurementsGridView.RowCount; i++)
                 {
-                    // Row i is matched to list item i, here and in each branch below, so the row
-                    // is found only while the view shows the list in its source order.
-                    if (measurements[i].Equals(obj as Measurement))
+                    // Row handle i is mapped to its list item, here and in each branch below, so
+                    // sorting and filtering in the view do not shift the match.
+                    if (measurements[measurementsGridView.GetDataSourceRowIndex(i)].Equals(obj as Measurement))
                     {
                         // The tab is switched before Focus because a control on a hidden page
                         // cannot take focus.
@@ -877,7 +877,7 @@ namespace ASAP2Generator
                 //locate specified item
                 for (i = 0; i < this.characteristicsGridView.RowCount; i++)
                 {
-                    if (characteristics[i].Equals(obj as Characteristic))
+                    if (characteristics[characteristicsGridView.GetDataSourceRowIndex(i)].Equals(obj as Characteristic))
                     {
                         tabControl.SelectedTabPage = characteristicsTabPage;
 
@@ -898,7 +898,7 @@ namespace ASAP2Generator
                 //locate specified item
                 for (i = 0; i < this.axesGridView.RowCount; i++)
                 {
-                    if (axis[i].Equals(obj as AxisPoints))
+                    if (axis[axesGridView.GetDataSourceRowIndex(i)].Equals(obj as AxisPoints))
                     {
                         tabControl.SelectedTabPage = axisptsTabPage;
 
@@ -919,7 +919,7 @@ namespace ASAP2Generator
                 //locate specified item
                 for (i = 0; i < this.conversionMethodsGridView.RowCount; i++)
                 {
-                    if (conversionMethods[i].Equals(obj as ConversionMethod))
+                    if (conversionMethods[conversionMethodsGridView.GetDataSourceRowIndex(i)].Equals(obj as ConversionMethod))
                     {
                         tabControl.SelectedTabPage = conversionMethodsTabPage;
 
@@ -940,7 +940,7 @@ namespace ASAP2Generator
                 //locate specified item
                 for (i = 0; i < this.verbalConversionTablesGridView.RowCount; i++)
                 {
-                    if (verbalConversionTables[i].Equals(obj as VerbalConversionTable))
+                    if (verbalConversionTables[verbalConversionTablesGridView.GetDataSourceRowIndex(i)].Equals(obj as VerbalConversionTable))
                     {
                         tabControl.SelectedTabPage = verbalConversionTablesTabPage;
 
@@ -961,7 +961,7 @@ namespace ASAP2Generator
                 //locate specified item
                 for (i = 0; i < this.recordLayoutsGridView.RowCount; i++)
                 {
-                    if (recordLayouts[i].Equals(obj as RecordLayout))
+                    if (recordLayouts[recordLayoutsGridView.GetDataSourceRowIndex(i)].Equals(obj as RecordLayout))
                     {
                         tabControl.SelectedTabPage = recordLayoutsTabPage;
 
@@ -982,7 +982,7 @@ namespace ASAP2Generator
                 //locate specified item
                 for (i = 0; i < this.groupGridView.RowCount; i++)
                 {
-                    if (groups[i].Equals(obj as Group))
+                    if (groups[groupGridView.GetDataSourceRowIndex(i)].Equals(obj as Group))
                     {
                         tabControl.SelectedTabPage = groupTabPage;
 
