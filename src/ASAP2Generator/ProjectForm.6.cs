@@ -350,7 +350,7 @@ namespace ASAP2Generator
 				}
 
 				List<Variable> conflictVars = new List<Variable>();
-				if (projectDictionary.McdAssociatedItems.Count > 0)
+				if (projectDictionary != null && projectDictionary.McdAssociatedItems.Count > 0)
 				{
 					// Variables reported as conflicting are marked fully included again.
 					projectDictionary.InitializeProjectState(conflictVars);
