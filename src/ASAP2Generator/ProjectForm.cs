@@ -411,8 +411,7 @@ namespace ASAP2Generator
                     projectDictionary.InitializeUpdateConversionTable();
 
                     // Associations missing either the array name or the enum name are dropped. The
-                    // project gets a new filtered list, so anything still bound to the old list
-                    // instance keeps seeing the unfiltered entries.
+                    // project gets a new filtered list, and the enum grid is rebound to it.
                     List<EnumAssociation> tempEnumAssociation = new List<EnumAssociation>();
 
                     foreach (EnumAssociation eass in project.EnumAssociatioans)
@@ -422,6 +421,8 @@ namespace ASAP2Generator
                     }
 
                     project.EnumAssociatioans = tempEnumAssociation;
+                    enumGridControl.DataSource = project.EnumAssociatioans;
+                    enumView.RefreshData();
 
                     // Array aliases are applied only when at least one association survived the
                     // filter, and only to modules that have variables.
