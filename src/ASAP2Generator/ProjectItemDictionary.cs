@@ -393,7 +393,8 @@ namespace ASAP2Generator
                 int count = 0;
                 foreach (Group group in project.Groups)
                 {
-                    count = refSubGroup[group.Name];
+                    if (string.IsNullOrEmpty(group.Name) || !refSubGroup.TryGetValue(group.Name, out count))
+                        count = 0;
                     // A root group must not be listed as anyone's sub-group. Any count above 0
                     // flags it.
                     if (group.Root && count > 0)
@@ -2018,7 +2019,7 @@ namespace ASAP2Generator
                                         if (characteristic.Type == CharacteristicType.MAP)
                                         {
 
-                                            if (characteristic.XAxisDescription.AxisType != AxisType.COM_AXIS)
+                                            if (characteristic.YAxisDescription.AxisType != AxisType.COM_AXIS)
                                             {
                                                 characteristic.YAxisDescription.LowerLimit = lowerLimit;
                                                 characteristic.YAxisDescription.UpperLimit = upperLimit;

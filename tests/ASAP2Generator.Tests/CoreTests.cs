@@ -62,9 +62,11 @@ namespace ASAP2Generator.Tests
         {
             Project project = SampleProject();
             project.Name = null;
+            project.Groups.Add(new Group(""));
             ProjectItemDictionary dictionary = new ProjectItemDictionary(project);
             dictionary.BuildAllItems();
             Assert.Contains(dictionary.Messages, m => m.Text == "error: Project name is missing.");
+            Assert.Contains(dictionary.Messages, m => m.Text == "error: Duplication Group with name '' in the project.");
         }
 
         [Fact]
