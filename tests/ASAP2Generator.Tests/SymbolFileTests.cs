@@ -76,7 +76,8 @@ namespace ASAP2Generator.Tests
 
         // Softune .abs: II, HD (segmented, 2-byte addresses, shift 4), UN with its SC section
         // 0x0001:0x0FF0 = 0x1000, DUN, base types (DBT), struct and enum blocks (DMB with member,
-        // constant and tag DSY records), variables (DSY), an array (DAR) and a pointer (DPT, dropped).
+        // constant and tag DSY records), variables (DSY), an array (DAR) and a pointer (DPT, dropped),
+        // then a register variable (assignment type 1, not kept) and its pointer.
         static byte[] SoftuneFile()
         {
             return B(Rec(0x00, 2, 2, 1, 1, 0, 0),
@@ -91,7 +92,8 @@ namespace ASAP2Generator.Tests
                 Rec(0x34, 1, 0, 0x10, "cfg", 4, 0, 0, 0, 0x10),
                 Rec(0x34, 1, 0, 3, "tab", 4, 0, 0, 0, 0x20), Rec(0x46, 0, 0, 10, 1, 0, 9, 0, 0),
                 Rec(0x34, 1, 0, 0x11, "mode", 4, 0, 0, 0, 0x30),
-                Rec(0x34, 1, 0, 1, "ptr", 4, 0, 0, 0, 0x40), B(0x48, 0, 4, 0x33));
+                Rec(0x34, 1, 0, 1, "ptr", 4, 0, 0, 0, 0x40), B(0x48, 0, 4, 0x33),
+                Rec(0x34, 1, 0, 1, "reg", 1, "R0"), B(0x48, 0, 4, 0x33));
         }
 
         [Theory]

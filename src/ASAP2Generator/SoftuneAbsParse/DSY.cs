@@ -611,7 +611,10 @@ namespace ASAP2Generator.SoftuneAbsParse
 			switch (symbolType)
 			{
 				case SYMBOLTYPE.ST_VarName:
-					curModule.Variables.Remove(curModule.Variables.Count-1);
+					if (assignType == 2 || assignType == 4)
+					{
+						curModule.Variables.Remove(curModule.Variables.Count-1);
+					}
 					break;
 				case SYMBOLTYPE.ST_MembName:
 					if (theDMB != null)
