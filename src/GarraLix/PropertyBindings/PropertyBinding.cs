@@ -198,8 +198,9 @@ namespace GarraLix.PropertyBindings
                     sb.Append(", ");
                 }
 
-                // Every shown value must be non-null, because ToString is called on it.
-                string abstractString = this.property.GetValue(array[i], null).ToString();
+                // A null value is shown like an empty string.
+                object abstractValue = this.property.GetValue(array[i], null);
+                string abstractString = abstractValue == null ? null : abstractValue.ToString();
                 
                 if (string.IsNullOrEmpty(abstractString))
                 {
