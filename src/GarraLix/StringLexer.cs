@@ -158,7 +158,7 @@ namespace GarraLix
                     index++;
             }
 
-            return double.Parse(text.Substring(startIndex, index - startIndex));
+            return double.Parse(text.Substring(startIndex, index - startIndex), System.Globalization.CultureInfo.InvariantCulture);
         }
 
         /// <summary>
