@@ -117,16 +117,16 @@ namespace GarraLix.UserMessages
         {
             // An empty queue yields null rather than an exception.
             IUserMessage messages;
-            if (Messages.Count > 0)
+            lock (this)
             {
-                lock (Messages)
+                if (Messages.Count > 0)
                 {
                     messages = Messages.Dequeue();
                 }
-            }
-            else
-            {
-                return null;
+                else
+                {
+                    return null;
+                }
             }
 
             return messages;
