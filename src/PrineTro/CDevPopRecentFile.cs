@@ -418,6 +418,8 @@ namespace PrineTro
         public void LoadFromRegistry(string keyName)
         {
             registryKeyName = keyName;
+            if (mruStripMutex == null && keyName != null)
+                mruStripMutex = new Mutex(false, keyName.Replace('\\', '_').Replace('/', '_') + "Mutex");
             LoadFromRegistry();
         }
 
@@ -455,6 +457,8 @@ namespace PrineTro
         public void SaveToRegistry(string keyName)
         {
             registryKeyName = keyName;
+            if (mruStripMutex == null && keyName != null)
+                mruStripMutex = new Mutex(false, keyName.Replace('\\', '_').Replace('/', '_') + "Mutex");
             SaveToRegistry();
         }
 
