@@ -153,9 +153,9 @@ namespace ASAP2Generator
             {
                 if (builder.Length > 0)
                     builder.Append(", ");
-                // Each value is formatted with the current culture, e.g. [1, 2.5, 4] gives "1,
-                // 2.5, 4".
-                builder.Append(value);
+                // Each value is formatted with a dot, as StringLexer reads it back, e.g. [1, 2.5,
+                // 4] gives "1, 2.5, 4".
+                builder.Append(value.ToString(System.Globalization.CultureInfo.InvariantCulture));
             }
             return builder.ToString();
         }

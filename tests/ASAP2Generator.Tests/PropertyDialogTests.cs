@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -269,6 +270,24 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new object[] { 5, "FIX_AXIS_PAR_LIST", "rpm", true }, new object[] { x.MaxAxisPoints, x.FixAxisCalc, x.InputQuantity, x.AxisReadOnly });
             Assert.Equal(new[] { 0.0, 10, 20, 30, 40 }, x.FixedAxisPointsList);
             Assert.Equal(new object[] { AxisType.COM_AXIS, "rpm_axis", "SSV__UWORD_S", "%5.1" }, new object[] { y.AxisType, y.AxisPointsReference, y.AxisDeposit, y.AxisFormat });
+
+            // Where a comma is the decimal separator, the points still show and read with a dot.
+            CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                x.FixedAxisPointsList = new List<double> { 0, 2.5, 5 };
+                using (CharacteristicPropertiesForm form = CharacteristicDialog(item))
+                {
+                    Assert.Equal("0, 2.5, 5", Get(form, "xFixedAxisPointsMemo"));
+                    Assert.Empty(Ok(form));
+                }
+                Assert.Equal(new[] { 0, 2.5, 5 }, x.FixedAxisPointsList);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         /// <summary>A value made a curve gets an X axis from the page, and no Y axis.</summary>
