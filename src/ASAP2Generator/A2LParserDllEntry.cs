@@ -38,7 +38,7 @@ namespace ASAP2Generator
         public static extern int GetAxisPointsCount();
 
         [DllImport(@"a2lparser.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "GetAxisPoints")]
-        public static extern bool GetAxisPoints(int index, ref a2lAxisPoint characteristic);
+        public static extern bool GetAxisPoints(int index, ref a2lAxisPoint axisPoint);
 
         [DllImport(@"a2lparser.dll", CallingConvention = CallingConvention.StdCall, EntryPoint = "GetConversionMethodCount")]
         public static extern int ConversionMethodCount();

@@ -86,11 +86,11 @@ namespace ASAP2Generator
             }
 
             /* lookup variable */
-            var binding = (tokenEnumerator.Current as string);
+            var token = (tokenEnumerator.Current as string);
             Variable variable;
-            if (!variables.TryGetValue(binding, out variable))
+            if (!variables.TryGetValue(token, out variable))
             {
-                throw new InvalidOperationException(string.Format("Could not find variable name '{0}' in symbol file.", binding));
+                throw new InvalidOperationException(string.Format("Could not find variable name '{0}' in symbol file.", token));
             }
 
             /* find the value */
@@ -106,12 +106,12 @@ namespace ASAP2Generator
                     throw new InvalidOperationException(string.Format("The symbol '{0}' indicates aggregate, however, variable type is not aggregate.", symbol));
                 }
 
-                binding = tokenEnumerator.Current as string;
-                var member = aggregate.FindMember(binding);
+                token = tokenEnumerator.Current as string;
+                var member = aggregate.FindMember(token);
                 if (member == null)
                 {
                     throw new InvalidOperationException(string.Format("Could not find aggregate member '{0}' within aggregate type '{1}' for symbol '{2}'.", 
-                        binding, aggregate.Name, symbol));
+                        token, aggregate.Name, symbol));
                 }
 
                 type = member.UnderlyingType;

@@ -379,13 +379,13 @@ namespace ASAP2Generator
 
                 // Only the first error's text is kept. It is shown as is when it is the only
                 // error; otherwise only the count is shown. Warnings do not stop generation.
-                String lastFirstError = "";
+                String firstError = "";
 
                 foreach (GarraLix.UserMessages.UserMessage message in projectDictionary.Messages)
                 {
                     if (message.Category == GarraLix.UserMessages.UserMessageCategory.Error)
                     {
-                        if (errors == 0) lastFirstError = message.Text;
+                        if (errors == 0) firstError = message.Text;
                         errors++;
                     }
                     else if (message.Category == GarraLix.UserMessages.UserMessageCategory.Warning)
@@ -398,7 +398,7 @@ namespace ASAP2Generator
                 {
                     if (errors == 1)
                     {
-                        System.Windows.Forms.MessageBox.Show(lastFirstError, "Error");
+                        System.Windows.Forms.MessageBox.Show(firstError, "Error");
                     }
                     else
                     {

@@ -175,25 +175,25 @@ namespace ASAP2Generator
                 }
             }
 
-            a2lCCPID groupCCPID = new a2lCCPID();
+            a2lCCPID ccpIdInfo = new a2lCCPID();
             // bResult is false when the file holds no CCP ID settings. The current CRO, DTO and
             // station address are then kept.
-            bool bResult = A2LParserDllEntry.GetCCPID(ref groupCCPID);
+            bool bResult = A2LParserDllEntry.GetCCPID(ref ccpIdInfo);
             if (bResult && project != null)
             {
                 // The native values are cast to int before comparing, so they match the stored
                 // project fields. The prompt shows both sets as 8-digit hex.
-                if (project.CRO != (int)groupCCPID.CRO || project.DTO != (int)groupCCPID.DTO 
-                    || project.StationAddress != (int)groupCCPID.stationID)
+                if (project.CRO != (int)ccpIdInfo.CRO || project.DTO != (int)ccpIdInfo.DTO 
+                    || project.StationAddress != (int)ccpIdInfo.stationID)
                 {
                     DialogResult result = MessageBox.Show(String.Format("Do you want to replace the current project ccp id:\r\n    CRO:0x{0:X8}\r\n    DTO:0x{1:X8}\r\n    Station address:0x{2:X8}\r\nwith\r\n    CRO:0x{3:X8}\r\n    DTO:0x{4:X8}\r\n    Station address:0x{5:X8} ?",
-                                                    project.CRO, project.DTO, project.StationAddress, groupCCPID.CRO, groupCCPID.DTO, groupCCPID.stationID), "CCP ID Information",
+                                                    project.CRO, project.DTO, project.StationAddress, ccpIdInfo.CRO, ccpIdInfo.DTO, ccpIdInfo.stationID), "CCP ID Information",
                                   MessageBoxButtons.YesNo, MessageBoxIcon.Information);
                     if (result == DialogResult.Yes)
                     {
-                        project.CRO = (int)groupCCPID.CRO;
-                        project.DTO = (int)groupCCPID.DTO;
-                        project.StationAddress = (int)groupCCPID.stationID;
+                        project.CRO = (int)ccpIdInfo.CRO;
+                        project.DTO = (int)ccpIdInfo.DTO;
+                        project.StationAddress = (int)ccpIdInfo.stationID;
                     }
                 }
             }
@@ -418,16 +418,16 @@ namespace ASAP2Generator
 
             for (int i = 0; i < nEventCount; i++)
             {
-                a2lEvent oldEventInfo = new a2lEvent();
-                bool bResult = A2LParserDllEntry.GetEvent(i, ref oldEventInfo);
+                a2lEvent eventInfo = new a2lEvent();
+                bool bResult = A2LParserDllEntry.GetEvent(i, ref eventInfo);
                 if (bResult)
                 {
                     Event newEvent = new Event();
-                    newEvent.EventName = A2LParserDllEntry.ByteToString(oldEventInfo.EventName);
-                    newEvent.ShortName = A2LParserDllEntry.ByteToString(oldEventInfo.ShortName);
-                    newEvent.EventNumber = oldEventInfo.EventNumber;
-                    newEvent.Period = oldEventInfo.Period;
-                    newEvent.SampleRate = oldEventInfo.SampleRate;
+                    newEvent.EventName = A2LParserDllEntry.ByteToString(eventInfo.EventName);
+                    newEvent.ShortName = A2LParserDllEntry.ByteToString(eventInfo.ShortName);
+                    newEvent.EventNumber = eventInfo.EventNumber;
+                    newEvent.Period = eventInfo.Period;
+                    newEvent.SampleRate = eventInfo.SampleRate;
                     if (project != null)
                     {
                         project.Events.Add(newEvent);
@@ -1071,8 +1071,8 @@ namespace ASAP2Generator
                 curVerbalConversionTable.OriginalName = curVerbalConversionTable.Name;
                 curVerbalConversionTable.LongIdentifier = A2LParserDllEntry.ByteToString(curInfo.LongIdentifier);
                 curVerbalConversionTable.DefaultValue = A2LParserDllEntry.ByteToString(curInfo.DefaultValue);
-                int nTSizeoft = Marshal.SizeOf(typeof(a2lConversionVTableValue));
-                pConversionVTableValue = Marshal.AllocHGlobal(numberValuePairs * nTSizeoft);
+                int nValuePairSize = Marshal.SizeOf(typeof(a2lConversionVTableValue));
+                pConversionVTableValue = Marshal.AllocHGlobal(numberValuePairs * nValuePairSize);
                 // The native call writes the content type name into this 10-byte buffer.
                 byte[] contentType = new byte[10];
                 A2LParserDllEntry.GetConversionVTablesContent(index, pConversionVTableValue, contentType);
@@ -1106,7 +1106,7 @@ namespace ASAP2Generator
                     curVerbalConversionTable.Values.Add(newVerbalConversionValue);
                     // Step to the next pair. For example, with a pair size of s, the pair i starts
                     // at i*s bytes past the buffer start.
-                    pInfo_Temp = (IntPtr)((long)pInfo_Temp + nTSizeoft);
+                    pInfo_Temp = (IntPtr)((long)pInfo_Temp + nValuePairSize);
                 }
             }
             else
@@ -1117,8 +1117,8 @@ namespace ASAP2Generator
                 curVerbalConversionTable.OriginalName = curVerbalConversionTable.Name;
                 curVerbalConversionTable.LongIdentifier = A2LParserDllEntry.ByteToString(curInfo.LongIdentifier);
                 curVerbalConversionTable.DefaultValue = A2LParserDllEntry.ByteToString(curInfo.DefaultValue);
-                int nTSizeoft = Marshal.SizeOf(typeof(a2lConversionVTableRangeValue));
-                pConversionVTableValue = Marshal.AllocHGlobal(numberValuePairs * nTSizeoft);
+                int nValuePairSize = Marshal.SizeOf(typeof(a2lConversionVTableRangeValue));
+                pConversionVTableValue = Marshal.AllocHGlobal(numberValuePairs * nValuePairSize);
                 A2LParserDllEntry.GetConversionVTableRangesContent(index, pConversionVTableValue);
                 IntPtr pInfo_Temp = pConversionVTableValue;
                 for (int i = 0; i < numberValuePairs; i++)
@@ -1131,7 +1131,7 @@ namespace ASAP2Generator
                     newVerbalConversionValue.Input2 = (int)valuePairs.inValue_L;
                     newVerbalConversionValue.Output = A2LParserDllEntry.ByteToString(valuePairs.outValue);
                     curVerbalConversionTable.Values.Add(newVerbalConversionValue);
-                    pInfo_Temp = (IntPtr)((long)pInfo_Temp + nTSizeoft);
+                    pInfo_Temp = (IntPtr)((long)pInfo_Temp + nValuePairSize);
                 }
             }
             // The value buffer is freed before the duplicate prompt, so the returns below do not

@@ -150,7 +150,7 @@ namespace ASAP2Generator
             string fullName = null;
 
             int highBound = 0;
-            int startBit = 0;
+            int yPointCount = 0;
 
             Characteristic defaultCharacteristic = null;
 
@@ -174,10 +174,10 @@ namespace ASAP2Generator
 
                         DataType types = ConvertDataType(ieeeType as ASAP2Generator.Ieee695.SimpleType);
 
-                        // Outside arrays, highBound and startBit are still 0, so this is always a
+                        // Outside arrays, highBound and yPointCount are still 0, so this is always a
                         // scalar VALUE.
                         defaultCharacteristic = new Characteristic(fullName, fullName, CharacteristicType.VALUE, types, ieeeVariable.Address,
-                            0, project.GlobalOffsetAddress, highBound, startBit);
+                            0, project.GlobalOffsetAddress, highBound, yPointCount);
 
 
                         // conversion method
@@ -219,7 +219,7 @@ namespace ASAP2Generator
                         DataType types = ConvertDataType(type as ASAP2Generator.Ieee695.SimpleType);
 
                         defaultCharacteristic = new Characteristic(fullName, fullName, CharacteristicType.VALUE, types, ieeeVariable.Address,
-                            0, project.GlobalOffsetAddress, highBound, startBit);
+                            0, project.GlobalOffsetAddress, highBound, yPointCount);
 
 
                         // conversion method
@@ -266,7 +266,7 @@ namespace ASAP2Generator
 
                             // create characteristic
                             defaultCharacteristic = new Characteristic(fullName, fullName, CharacteristicType.VALUE, types, ieeeVariable.Address,
-                                0, project.GlobalOffsetAddress, highBound, startBit);
+                                0, project.GlobalOffsetAddress, highBound, yPointCount);
 
                             if (defaultConversionMethodName != null && defaultCharacteristic != null)
                                 defaultCharacteristic.Conversion = defaultConversionMethodName;
@@ -303,7 +303,7 @@ namespace ASAP2Generator
                     bool arraySelectFlag = true;
 
                     // A variable that is itself selected becomes a scalar VALUE even when it sits
-                    // inside an array. arrayNum, highBound and startBit all stay 0.
+                    // inside an array. arrayNum, highBound and yPointCount all stay 0.
                     if (SelectedVariables.Contains(ieeeVariable))
                     {
                         arrayNum = 0;
@@ -329,9 +329,9 @@ namespace ASAP2Generator
                             if (arrayNum == 2)
                             {
                                 // The second array level passes the outer element count to the
-                                // constructor through startBit. An outer array with HighBound 3
-                                // gives startBit 4, while highBound holds the inner count.
-                                startBit = (ancestorsVariable.Type as CArray).HighBound + 1;
+                                // constructor through yPointCount. An outer array with HighBound 3
+                                // gives yPointCount 4, while highBound holds the inner count.
+                                yPointCount = (ancestorsVariable.Type as CArray).HighBound + 1;
                                 currentVariable = ancestorsVariable;
                             }
                             // Three or more nested array levels are not mapped, so a
@@ -423,7 +423,7 @@ namespace ASAP2Generator
                         if (arrayNum == 0)
                         {
                             defaultCharacteristic = new Characteristic(fullName, fullName, CharacteristicType.VALUE, types, ieeeVariable.Address,
-                                0, project.GlobalOffsetAddress, highBound, startBit);
+                                0, project.GlobalOffsetAddress, highBound, yPointCount);
 
                             if (defaultConversionMethodName != null && defaultCharacteristic != null)
                                 defaultCharacteristic.Conversion = defaultConversionMethodName;
@@ -438,7 +438,7 @@ namespace ASAP2Generator
                             leafNode = leafNode.ParentNode;
 
                             defaultCharacteristic = new Characteristic(arrayName, arrayName, CharacteristicType.CURVE, types, ieeeVariable.Address,
-                                0, project.GlobalOffsetAddress, highBound, startBit);
+                                0, project.GlobalOffsetAddress, highBound, yPointCount);
                             if (defaultConversionMethodName != null && defaultCharacteristic != null)
                             {
                                 defaultCharacteristic.Conversion = defaultConversionMethodName;
@@ -455,7 +455,7 @@ namespace ASAP2Generator
                             leafNode = leafNode.ParentNode.ParentNode;
 
                             defaultCharacteristic = new Characteristic(arrayName, arrayName, CharacteristicType.MAP, types, ieeeVariable.Address,
-                                0, project.GlobalOffsetAddress, highBound, startBit);
+                                0, project.GlobalOffsetAddress, highBound, yPointCount);
                             if (defaultConversionMethodName != null && defaultCharacteristic != null)
                             {
                                 defaultCharacteristic.Conversion = defaultConversionMethodName;
@@ -511,7 +511,7 @@ namespace ASAP2Generator
                             if (arrayNum == 0)
                             {
                                 defaultCharacteristic = new Characteristic(fullName, fullName, CharacteristicType.VALUE, types, ieeeVariable.Address,
-                                    0, project.GlobalOffsetAddress, highBound, startBit);
+                                    0, project.GlobalOffsetAddress, highBound, yPointCount);
 
                                 if (defaultConversionMethodName != null && defaultCharacteristic != null)
                                     defaultCharacteristic.Conversion = defaultConversionMethodName;
@@ -522,7 +522,7 @@ namespace ASAP2Generator
                                 leafNode = leafNode.ParentNode;
 
                                 defaultCharacteristic = new Characteristic(arrayName, arrayName, CharacteristicType.CURVE, types, ieeeVariable.Address,
-                                    0, project.GlobalOffsetAddress, highBound, startBit);
+                                    0, project.GlobalOffsetAddress, highBound, yPointCount);
                                 if (defaultConversionMethodName != null && defaultCharacteristic != null)
                                 {
                                     defaultCharacteristic.Conversion = defaultConversionMethodName;
@@ -537,7 +537,7 @@ namespace ASAP2Generator
                                 leafNode = leafNode.ParentNode.ParentNode;
 
                                 defaultCharacteristic = new Characteristic(arrayName, arrayName, CharacteristicType.MAP, types, ieeeVariable.Address,
-                                    0, project.GlobalOffsetAddress, highBound, startBit);
+                                    0, project.GlobalOffsetAddress, highBound, yPointCount);
                                 if (defaultConversionMethodName != null && defaultCharacteristic != null)
                                 {
                                     defaultCharacteristic.Conversion = defaultConversionMethodName;

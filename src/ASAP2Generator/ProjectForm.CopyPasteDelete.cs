@@ -309,24 +309,24 @@ namespace ASAP2Generator
             // A null selection means there is nothing to delete and no prompt is shown. The branch
             // below is chosen from the first element's type, and all selected items are expected
             // to share it.
-            T[] pasteData = GetSelectedObjects<T>(gridView);
+            T[] selectedItems = GetSelectedObjects<T>(gridView);
             
-            if (pasteData != null)
+            if (selectedItems != null)
             {
                 string title = String.Format("Delete the selected {0}?", itemName);
 
-                System.Type type = pasteData[0].GetType();
-                List<Variable> setPlotVars = new List<Variable>();
+                System.Type type = selectedItems[0].GetType();
+                List<Variable> releasedVars = new List<Variable>();
 
                 // Only Yes deletes; No and Cancel both leave the project untouched.
                 if (MessageBox.Show(title, "Confirm", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     Variable variable = null;
-                    for (int i = 0; i < pasteData.Length; i++)
+                    for (int i = 0; i < selectedItems.Length; i++)
                     {
                         if (type.Name == "Measurement")
                         {
-                                Measurement elem = pasteData[i] as Measurement;
+                                Measurement elem = selectedItems[i] as Measurement;
                                 if (elem != null)
                                 {
                                     // Variables tied to deleted items through KeyName are
@@ -337,7 +337,7 @@ namespace ASAP2Generator
                                         variable = FindVariableByKeyName(elem.KeyName);
                                         if (variable != null)
                                         {
-                                            setPlotVars.Add(variable);
+                                            releasedVars.Add(variable);
 
                                         }
                                     }
@@ -353,7 +353,7 @@ namespace ASAP2Generator
                         }
                         else if (type.Name == "Characteristic")
                         {
-                                Characteristic elem = pasteData[i] as Characteristic;
+                                Characteristic elem = selectedItems[i] as Characteristic;
                                 if (elem != null)
                                 {
                                     if (!String.IsNullOrEmpty(elem.KeyName))
@@ -361,7 +361,7 @@ namespace ASAP2Generator
                                         variable = FindVariableByKeyName(elem.KeyName);
                                         if (variable != null)
                                         {
-                                            setPlotVars.Add(variable);
+                                            releasedVars.Add(variable);
                                         }
                                     }
 
@@ -372,7 +372,7 @@ namespace ASAP2Generator
                         }
                         else if (type.Name == "AxisPoints")
                         {
-                                AxisPoints elem = pasteData[i] as AxisPoints;
+                                AxisPoints elem = selectedItems[i] as AxisPoints;
                                 if (elem != null)
                                 {
                                     if (!String.IsNullOrEmpty(elem.KeyName))
@@ -380,7 +380,7 @@ namespace ASAP2Generator
                                         variable = FindVariableByKeyName(elem.KeyName);
                                         if (variable != null)
                                         {
-                                            setPlotVars.Add(variable);
+                                            releasedVars.Add(variable);
                                         }
                                     }
 
@@ -390,7 +390,7 @@ namespace ASAP2Generator
                         }
                         else if (type.Name == "RecordLayout")
                         {
-                                RecordLayout elem = pasteData[i] as RecordLayout;
+                                RecordLayout elem = selectedItems[i] as RecordLayout;
                                 if (elem != null && ((elem.State & ProjectItemState.NAME_DUPLIATION) == 0))
                                 {
                                     projectDictionary.LayoutNames.Remove(elem.Name);                                    
@@ -398,19 +398,19 @@ namespace ASAP2Generator
                         }
                         else if (type.Name == "VerbalConversionTable")
                         {
-                                VerbalConversionTable elem = pasteData[i] as VerbalConversionTable;
+                                VerbalConversionTable elem = selectedItems[i] as VerbalConversionTable;
                                 if (elem != null && ((elem.State & ProjectItemState.NAME_DUPLIATION) == 0))
                                     projectDictionary.ConvertTableNames.Remove(elem.Name);
                         }
                         else if (type.Name == "ConversionMethod")
                         {
-                                ConversionMethod elem = pasteData[i] as ConversionMethod;
+                                ConversionMethod elem = selectedItems[i] as ConversionMethod;
                                 if (elem != null && ((elem.State & ProjectItemState.NAME_DUPLIATION) == 0))
                                     projectDictionary.ConvertMethodNames.Remove(elem.Name);
                         }
                         else if (type.Name == "Group")
                         {
-                                Group elem = pasteData[i] as Group;
+                                Group elem = selectedItems[i] as Group;
                                 if (elem != null)
                                 {
                                     if((elem.State & ProjectItemState.NAME_DUPLIATION) == 0)
@@ -426,13 +426,13 @@ namespace ASAP2Generator
                         }
                         // Removal is from projectItems while the loop walks the separate selection
                         // array, so deleting does not shift the loop index.
-                        projectItems.Remove(pasteData[i]);
+                        projectItems.Remove(selectedItems[i]);
                     }
                     project.Changed = true;
-                    SetVariablesState(setPlotVars, VariableIncludedState.NONE_INCLUDED);
+                    SetVariablesState(releasedVars, VariableIncludedState.NONE_INCLUDED);
                     // Tree state images are refreshed only when at least one linked variable was
                     // found.
-                    if (setPlotVars.Count > 0)
+                    if (releasedVars.Count > 0)
                         UpdateTreeNodeState();
 
                     gridView.BeginUpdate();

@@ -135,7 +135,7 @@ namespace ASAP2Generator
             Measurement measurement = null;
             List<Measurement> result = new List<Measurement>();
             TreeListMultiSelection data = e.Data.GetData(typeof(TreeListMultiSelection)) as TreeListMultiSelection;
-            List<Variable> dragNodes = new List<Variable>();
+            List<Variable> includedVars = new List<Variable>();
             List<TreeListNode> leafNodes = this.GetLeafNodes(data);
             foreach (TreeListNode node in leafNodes)
             {
@@ -156,7 +156,7 @@ namespace ASAP2Generator
                             measurement.OriginalName = ProjectForm.GetSelectedVariableOriginalName(currentVariable);
                             measurement.KeyName = this.GetProjectItemKeyNameFromOriginalName(measurement.OriginalName);
                             result.Add(measurement);
-                            dragNodes.Add(currentVariable);
+                            includedVars.Add(currentVariable);
                         }
                     }
                 }
@@ -179,7 +179,7 @@ namespace ASAP2Generator
                     this.project.Changed = true;
                     // Reference counts are raised only for variables whose measurement was
                     // actually added.
-                    this.SetVariablesState(dragNodes, VariableIncludedState.ALL_INCLUDED);
+                    this.SetVariablesState(includedVars, VariableIncludedState.ALL_INCLUDED);
                     this.UpdateTreeNodeState();
                 }
             }
@@ -192,7 +192,7 @@ namespace ASAP2Generator
                 }
                 this.measurementsGridControl.RefreshDataSource();
                 this.project.Changed = true;
-                this.SetVariablesState(dragNodes, VariableIncludedState.ALL_INCLUDED);
+                this.SetVariablesState(includedVars, VariableIncludedState.ALL_INCLUDED);
                 this.UpdateTreeNodeState();
             }
         }
@@ -572,16 +572,16 @@ namespace ASAP2Generator
                             convTable.Name = "Enum_auto_Tb";
                         }
                         int  num = 1;
-                        string flag = "";
+                        string suffix = "";
                         // A numeric suffix is added until the name is unique: "Enum_auto_Tb", then
                         // "Enum_auto_Tb1", "Enum_auto_Tb2", and so on.
-                        while(this.projectDictionary.ConvertTableNames.ContainsKey(convTable.Name+flag))
+                        while(this.projectDictionary.ConvertTableNames.ContainsKey(convTable.Name+suffix))
                         {
 
-                            flag = num.ToString();
+                            suffix = num.ToString();
                             ++num;
                         }
-                        convTable.Name += flag;
+                        convTable.Name += suffix;
 
                         // KeyName was just set to enumeration.Name, so this flag is set only for
                         // an unnamed enumeration.
@@ -633,13 +633,13 @@ namespace ASAP2Generator
                             convMethod.Name = convTable.Name + "_CM";
                         }
                         int num = 1;
-                        string flag = "";
-                        while (this.projectDictionary.ConvertMethodNames.ContainsKey(convMethod.Name+flag))
+                        string suffix = "";
+                        while (this.projectDictionary.ConvertMethodNames.ContainsKey(convMethod.Name+suffix))
                         {
-                            flag = num.ToString();
+                            suffix = num.ToString();
                             ++num;
                         }
-                        convMethod.Name+= flag;
+                        convMethod.Name+= suffix;
                         this.projectDictionary.ConvertMethodNames.Add(convMethod.Name, convMethod);
                         this.project.ConversionMethods.Add(convMethod);
                         this.conversionMethodsGridView.RefreshData();

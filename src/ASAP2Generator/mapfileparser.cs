@@ -99,10 +99,10 @@ namespace ASAP2Generator
                 {
                     //added for supporting Softune Abs file
                     BinaryScanner scanner = new BinaryScanner(System.IO.File.ReadAllBytes(filePath));
-                    SoftuneAbsParse.SoftuneAbsFile iscSoftAbsScanner = new SoftuneAbsParse.SoftuneAbsFile(scanner);
-                    if (iscSoftAbsScanner.IsSoftuneAbsFile())
+                    SoftuneAbsParse.SoftuneAbsFile softuneAbsFile = new SoftuneAbsParse.SoftuneAbsFile(scanner);
+                    if (softuneAbsFile.IsSoftuneAbsFile())
                     {
-                        modules = iscSoftAbsScanner.LoadAbsFile();
+                        modules = softuneAbsFile.LoadAbsFile();
                     }
                     else
                     {

@@ -532,10 +532,10 @@ namespace ASAP2Generator.Ieee695
             // The letters and the optional name are consumed only to advance.
             if (lexer.IsLetter)
             {
-                List<char> certain = new List<char>();
+                List<char> sectionTypeLetters = new List<char>();
                 do
                 {
-                    certain.Add(lexer.GetLetter());
+                    sectionTypeLetters.Add(lexer.GetLetter());
                 }
                 while (lexer.IsLetter);
             }
@@ -610,7 +610,7 @@ namespace ASAP2Generator.Ieee695
         {
             int offset = lexer.Scanner.Index - 1;
             string entityVariable = this.GetVariable();
-            int assemblerSyntax = GetExpression();
+            int address = GetExpression();
             // Only a variable already created by an attribute record gets an address. Any other
             // assignment is discarded, so attribute records must come first.
             if (blockNesting.Count > 0 && blockNesting.Peek() == 3)
@@ -618,7 +618,7 @@ namespace ASAP2Generator.Ieee695
                 int symbolNumber = int.Parse(entityVariable.Substring(1));
                 if (currentModule.Variables.ContainsKey(symbolNumber))
                 {
-                    currentModule.Variables[symbolNumber].Address = assemblerSyntax;
+                    currentModule.Variables[symbolNumber].Address = address;
                 }
             }
         }

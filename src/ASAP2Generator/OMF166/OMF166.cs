@@ -149,7 +149,7 @@ namespace ASAP2Generator.OMF166
             // Incremented before use, so the first 0xF0 record gets key 0x80.
             int i = 0x7F;
             UInt16 bt = 0;
-            uint anonymousAtts = 0x8000;
+            uint anonymousTypeIndex = 0x8000;
             foreach (OMF166_RECORD r in recordList)
             {
                 if (r.Type == 0xF0)
@@ -204,21 +204,21 @@ namespace ASAP2Generator.OMF166
                             if (d == 0)
                             {
                                 typeList.Add(i, arrayT);
-                                arrayT.ComponentTypeIndex = (int)anonymousAtts;
+                                arrayT.ComponentTypeIndex = (int)anonymousTypeIndex;
                             }
                             else
                             {
-                                typeList.Add((int)anonymousAtts, arrayT);
-                                anonymousAtts++;
-                                arrayT.ComponentTypeIndex = (int)anonymousAtts;
+                                typeList.Add((int)anonymousTypeIndex, arrayT);
+                                anonymousTypeIndex++;
+                                arrayT.ComponentTypeIndex = (int)anonymousTypeIndex;
                             }
                         }
                         else
                         {
                             arrayT.HighBound = ls - 1;
                             arrayT.ComponentTypeIndex = bt;
-                            typeList.Add((int)anonymousAtts, arrayT);
-                            anonymousAtts++;
+                            typeList.Add((int)anonymousTypeIndex, arrayT);
+                            anonymousTypeIndex++;
                         }
                     }
 
@@ -410,7 +410,7 @@ namespace ASAP2Generator.OMF166
                     baseAddress = CalcBaseAddress(fmNumber);
                     string omf_name = null;
                     UInt16 offSet = 0;
-                    UInt16 cgProfile = 0;
+                    UInt16 symbolTypeIndex = 0;
                     Byte cgInfo;
                     // Data holds Length-1 bytes, so this runs while unread data remains; each
                     // entry is a length-prefixed name, a 2-byte offset, an info byte and a 1- or
@@ -423,7 +423,7 @@ namespace ASAP2Generator.OMF166
                         extra_bytes_read += 2;
                         cgInfo = (byte)r.Data[extra_bytes_read];
                         extra_bytes_read += 1;
-                        cgProfile = GetIndex(r.Data, extra_bytes_read, out bytes_read);
+                        symbolTypeIndex = GetIndex(r.Data, extra_bytes_read, out bytes_read);
                         extra_bytes_read += bytes_read;
                         // Variable
                         if(((cgInfo>>4) & 0x07) ==0x01)
@@ -431,7 +431,7 @@ namespace ASAP2Generator.OMF166
                             // Only entries with value 1 in bits 4 to 6 of cgInfo become variables;
                             // bit 7 subtracts the offset, e.g. base 0x20000 and offset 0x100 give
                             // 0x20100 or 0x1FF00.
-                            Variable var = new Variable(omf_name, cgProfile);
+                            Variable var = new Variable(omf_name, symbolTypeIndex);
                             if ((cgInfo & 0x80) > 0)
                                 var.Address = (int)baseAddress - offSet;
                             else
@@ -491,19 +491,19 @@ namespace ASAP2Generator.OMF166
         /// With the high bit set the index takes two bytes, high byte first without that bit: 0x81,
         /// 0x05 give 0x0105. Otherwise it is the single byte.
         /// </summary>
-        private UInt16 GetIndex(byte[] info_ptr, uint start_index,out uint read_types)
+        private UInt16 GetIndex(byte[] info_ptr, uint start_index,out uint bytes_read)
         {
             UInt16 v = 0;
             if ((info_ptr[start_index] & 0x80) > 0)
             {
                 v = (UInt16)((info_ptr[start_index] & 0x7F) << 8);
                 v += (UInt16)(info_ptr[(start_index = start_index + 1)]);
-                read_types = 2;
+                bytes_read = 2;
             }
             else
             {
                 v = (UInt16)info_ptr[start_index];
-                read_types = 1;
+                bytes_read = 1;
             }
             return v;
         }

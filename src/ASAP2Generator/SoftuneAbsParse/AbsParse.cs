@@ -18,8 +18,8 @@ namespace ASAP2Generator.SoftuneAbsParse
 
             try
             {
-                BinaryScanner signal = new BinaryScanner(File.ReadAllBytes(filePath));
-                SoftuneAbsFile abs = new SoftuneAbsFile(signal);
+                BinaryScanner scanner = new BinaryScanner(File.ReadAllBytes(filePath));
+                SoftuneAbsFile abs = new SoftuneAbsFile(scanner);
                 abs.LoadAbsFile();
             }
             catch (System.Exception e)

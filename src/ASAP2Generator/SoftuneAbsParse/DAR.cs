@@ -22,10 +22,10 @@ namespace ASAP2Generator.SoftuneAbsParse
 
         public override bool GetInfo()
         {
-            int strLength = GetRecordLength();
+            int recordLength = GetRecordLength();
             // Records of 4 bytes or less carry no size or dimension data, so only the checksum is
             // read.
-            if (strLength > 4)
+            if (recordLength > 4)
             {
                 if (!GetSize() || !GetDimensionValue())
                     throw new SoftuneException(string.Format("Fail to Load Symbol Information!"));

@@ -116,12 +116,12 @@ namespace GarraLix.UserMessages
         public IUserMessage Remove()
         {
             // An empty queue yields null rather than an exception.
-            IUserMessage messages;
+            IUserMessage message;
             lock (this)
             {
                 if (Messages.Count > 0)
                 {
-                    messages = Messages.Dequeue();
+                    message = Messages.Dequeue();
                 }
                 else
                 {
@@ -129,7 +129,7 @@ namespace GarraLix.UserMessages
                 }
             }
 
-            return messages;
+            return message;
         }
     }
 }
