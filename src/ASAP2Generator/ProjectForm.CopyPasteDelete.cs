@@ -345,10 +345,7 @@ namespace ASAP2Generator
                                     // entry, so the name stays in McdNames for that entry.
                                     if((elem.State & ProjectItemState.NAME_DUPLIATION) == 0)
                                         projectDictionary.McdNames.Remove(elem.Name);
-                                    // The first argument selects the kind of reference as passed
-                                    // in this method: 0 for measurements, 1 for characteristics, 2
-                                    // for groups.
-                                    UpdateGroupElement(0, elem.Name, null);
+                                    UpdateGroupElement((int)GroupElementKind.Measurement, elem.Name, null);
                                 }
                         }
                         else if (type.Name == "Characteristic")
@@ -367,7 +364,7 @@ namespace ASAP2Generator
 
                                     if ((elem.State & ProjectItemState.NAME_DUPLIATION) == 0)
                                         projectDictionary.McdNames.Remove(elem.Name);
-                                    UpdateGroupElement(1, elem.Name, null);
+                                    UpdateGroupElement((int)GroupElementKind.Characteristic, elem.Name, null);
                                 }
                         }
                         else if (type.Name == "AxisPoints")
@@ -420,7 +417,7 @@ namespace ASAP2Generator
                                     // those deleted.
                                     if (editGroup != null && editGroup.Equals(elem))
                                         groupDockPanel.Visibility = DockVisibility.Hidden;
-                                    UpdateGroupElement(2, elem.Name, null);
+                                    UpdateGroupElement((int)GroupElementKind.Group, elem.Name, null);
                                     UpdateMCDInGroupStates(elem, null);
                                 }
                         }
@@ -636,9 +633,8 @@ namespace ASAP2Generator
         
         private void filterEditBox_KeyDown(object sender, KeyEventArgs e)
         {
-            // 0x0D is the Enter key code, so the filter runs only on Enter and not on every
-            // keystroke.
-            if (e.KeyValue == 0x0D)
+            // The filter runs only on Enter and not on every keystroke.
+            if (e.KeyCode == Keys.Enter)
                 FilterTreeView();
         }
 

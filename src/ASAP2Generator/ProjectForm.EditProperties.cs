@@ -406,49 +406,49 @@ namespace ASAP2Generator
         private List<string> GetProjectItemNames(byte selectedType)
         {
             List<string> projectItemNames = new List<string>();
-            if ((selectedType & 1) > 0)
+            if ((selectedType & MEASUREMENTITEM) > 0)
             {
                 foreach (Measurement measurement in project.Measurements)
                 {
                     projectItemNames.Add(measurement.Name);
                 }
             }
-            if ((selectedType & 2) > 0)
+            if ((selectedType & CHARACTERISTCITEM) > 0)
             {
                 foreach (Characteristic characteristic in project.Characteristics)
                 {
                     projectItemNames.Add(characteristic.Name);
                 }
             }
-            if ((selectedType & 4) > 0)
+            if ((selectedType & AXISPOINTITEM) > 0)
             {
                 foreach (AxisPoints axisPts in project.AxisPoints)
                 {
                     projectItemNames.Add(axisPts.Name);
                 }
             }
-            if ((selectedType & 16) > 0)
+            if ((selectedType & VERBALTABLEITEM) > 0)
             {
                 foreach (VerbalConversionTable conversionTable in project.VerbalConversionTables)
                 {
                     projectItemNames.Add(conversionTable.Name);
                 }
             }
-            if ((selectedType & 8) > 0)
+            if ((selectedType & METHODITEM) > 0)
             {
                 foreach (ConversionMethod conversionMethod in project.ConversionMethods)
                 {
                     projectItemNames.Add(conversionMethod.Name);
                 }
             }
-            if ((selectedType & 32) > 0)
+            if ((selectedType & LAYOUTRECORDITEM) > 0)
             {
                 foreach (RecordLayout recordLayout in project.RecordLayouts)
                 {
                     projectItemNames.Add(recordLayout.Name);
                 }
             }
-            if ((selectedType & 64) > 0)
+            if ((selectedType & GROUPITEM) > 0)
             {
                 foreach (Group group in project.Groups)
                 {
@@ -559,7 +559,7 @@ namespace ASAP2Generator
                     // update Group Element 
                     if (!string.IsNullOrEmpty(oldName))
                     {
-                        UpdateGroupElement(1, oldName, selection[0].Name);
+                        UpdateGroupElement((int)GroupElementKind.Characteristic, oldName, selection[0].Name);
                     }
 
                     this.characteristicsGridView.RefreshData();
@@ -606,7 +606,7 @@ namespace ASAP2Generator
                     // update Group Element 
                     if (!string.IsNullOrEmpty(oldName))
                     {
-                        UpdateGroupElement(0, oldName, selection[0].Name);
+                        UpdateGroupElement((int)GroupElementKind.Measurement, oldName, selection[0].Name);
                     }
 
                     this.measurementsGridView.RefreshData();

@@ -651,11 +651,11 @@ namespace ASAP2Generator
         }
         /// <summary>
         /// Makes sure a default record layout of the given kind exists for every DataType value
-        /// from UBYTE through 7.
+        /// from UBYTE through FLOAT64_IEEE.
         /// </summary>
         public void InitDefaultLayOut(int LayoutType)
         {
-            for (int datatypei = (int)DataType.UBYTE; datatypei <= 7; datatypei++) 
+            for (int datatypei = (int)DataType.UBYTE; datatypei <= (int)DataType.FLOAT64_IEEE; datatypei++) 
             {
                 this.GetDefaultLayoutName((DataType)datatypei, LayoutType,this.project.DefaultIndexMode);
             }

@@ -255,10 +255,8 @@ namespace ASAP2Generator
                 Measurement[] measuments = GetSelectedObjects<Measurement>(measurementsGridView);
                 if (measuments.Length >= 1)
                 {
-                    // Type 0 means measurement, 1 means characteristic and 2 means subgroup,
-                    // matching the branches in LocateIntoGroup.
                     if (measuments[0].InGroup > 0)
-                        LocateIntoGroup(0, measuments[0].Name);
+                        LocateIntoGroup((int)GroupElementKind.Measurement, measuments[0].Name);
                     else
                         MessageBox.Show(string.Format("Item {0} does not exist in any groups.", measuments[0].Name), "Error", MessageBoxButtons.OK);
                 }
@@ -269,7 +267,7 @@ namespace ASAP2Generator
                 if (characteristics.Length >= 1)
                 {
                     if (characteristics[0].InGroup > 0)
-                        LocateIntoGroup(1, characteristics[0].Name);
+                        LocateIntoGroup((int)GroupElementKind.Characteristic, characteristics[0].Name);
                     else
                         MessageBox.Show(string.Format("Item {0} does not exist in any groups.", characteristics[0].Name), "Error", MessageBoxButtons.OK);
                 }
@@ -280,7 +278,7 @@ namespace ASAP2Generator
                 if (groups.Length >= 1)
                 {
                     if (groups[0].InGroup > 0)
-                        LocateIntoGroup(2, groups[0].Name);
+                        LocateIntoGroup((int)GroupElementKind.Group, groups[0].Name);
                     else
                         MessageBox.Show(string.Format("Item {0} does not exist in any groups.", groups[0].Name), "Error", MessageBoxButtons.OK);
                 }
@@ -385,7 +383,7 @@ namespace ASAP2Generator
 
             foreach (Group group in project.Groups)
             {
-                if (type ==0)
+                if (type == (int)GroupElementKind.Measurement)
                 {
                     foreach (GroupElement measurement in group.RefMeasurements)
                     {
@@ -403,7 +401,7 @@ namespace ASAP2Generator
                             break;
                         }
                     }
-                }else if(type==1)
+                }else if(type == (int)GroupElementKind.Characteristic)
                 {
                     foreach (GroupElement measurement in group.RefCharacteristis)
                     {
@@ -417,7 +415,7 @@ namespace ASAP2Generator
                     }
 
                 }
-                if (type == 2)
+                if (type == (int)GroupElementKind.Group)
                 {
                     foreach (GroupElement measurement in group.SubGroups)
                     {
@@ -451,7 +449,7 @@ namespace ASAP2Generator
                 {
                     continue;
                 }
-                if (type == 0)
+                if (type == (int)GroupElementKind.Measurement)
                 {
                     foreach (GroupElement measurement in group.RefMeasurements)
                     {
@@ -461,7 +459,7 @@ namespace ASAP2Generator
                         }
                     }
                 }
-                else if (type == 1)
+                else if (type == (int)GroupElementKind.Characteristic)
                 {
                     foreach (GroupElement characteristic in group.RefCharacteristis)
                     {
@@ -471,7 +469,7 @@ namespace ASAP2Generator
                         }
                     }
                 }
-                else if(type==2)
+                else if(type == (int)GroupElementKind.Group)
                 {
                     foreach (GroupElement subgroup in group.SubGroups)
                     {
@@ -499,11 +497,11 @@ namespace ASAP2Generator
                 // set to show the kind of reference that was searched for.
                 EditProperties(new Group[] { datas[groupGridView.GetDataSourceRowIndex(groupInds[0])] });
 
-                if (type == 0)
+                if (type == (int)GroupElementKind.Measurement)
                     subgroupTabControl.SelectedTabPage = refMeasurementTabPage;
-                else if (type == 1)
+                else if (type == (int)GroupElementKind.Characteristic)
                     subgroupTabControl.SelectedTabPage = refCharacteristicTabPage;
-                else if (type == 2)
+                else if (type == (int)GroupElementKind.Group)
                     subgroupTabControl.SelectedTabPage = subGroupTabPage;
             }
         }

@@ -815,7 +815,7 @@ namespace ASAP2Generator.ELF
 							case dwarf_tag.DW_TAG_structure_type:
 							case dwarf_tag.DW_TAG_union_type:
 								{
-									if (die.Tag == 0x17) //union的编码
+									if (die.Tag == (uint)dwarf_tag.DW_TAG_union_type) //union的编码
 									{  isUnion = true; }
 
 									aggregateType = die.GetELFAggregate(isUnion);
