@@ -337,7 +337,7 @@ namespace ASAP2Generator
         public static Object  BytesToStuct( byte[] bytes, Type type)
         {
             int size = Marshal.SizeOf(type);
-            if (size > (int)bytes.Length)
+            if (size > bytes.Length)
             {
                 return null;
             }

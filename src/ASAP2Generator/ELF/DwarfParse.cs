@@ -584,18 +584,18 @@ namespace ASAP2Generator.ELF
 							{
 								for (uint iAbbrev = indexTemp; iAbbrev < debug_Abbrevs.Count; iAbbrev++)
 								{
-									int Key = (int)(debug_Abbrevs[(int)iAbbrev] as AbrrevInfo).Index;
+									uint Key = (debug_Abbrevs[(int)iAbbrev] as AbrrevInfo).Index;
 									if (Key == 0)
 									{
 										break;
 									}
 
-									if (currentCU.Debug_Abbrevs.ContainsKey((uint)Key))
+									if (currentCU.Debug_Abbrevs.ContainsKey(Key))
 									{
 										break;
 									}
 
-									currentCU.Debug_Abbrevs.Add((uint)Key, debug_Abbrevs[(int)iAbbrev] as AbrrevInfo);
+									currentCU.Debug_Abbrevs.Add(Key, debug_Abbrevs[(int)iAbbrev] as AbrrevInfo);
 								}
 							}
 
@@ -999,7 +999,7 @@ namespace ASAP2Generator.ELF
 			}
 			ASAP2Generator.Ieee695.CArray ieee695ArrayType = new ASAP2Generator.Ieee695.CArray();
 
-			ieee695ArrayType.HighBound = (int)arrayType.UpperBound[0];
+			ieee695ArrayType.HighBound = arrayType.UpperBound[0];
 			int arrayindex = (int)arrayType.Index;//数据的索引
 			int arrayTypeIndex = (int)arrayType.TypeIndex;//数据的类型索引
             
@@ -1016,7 +1016,7 @@ namespace ASAP2Generator.ELF
 				for (int i = arrayType.UpperBound.Count - 1; i > 0; i--)
 				{
 					ASAP2Generator.Ieee695.CArray ieee695ArrayTypeTemp = new ASAP2Generator.Ieee695.CArray();
-					ieee695ArrayTypeTemp.HighBound = (int)arrayType.UpperBound[i];//最大长度
+					ieee695ArrayTypeTemp.HighBound = arrayType.UpperBound[i];//最大长度
 
                     //判断是不是顶层的类型，如果是的话，那么将他作为存储在list中的索引值，将他的最终数据类型赋值进去，对于第一个第一维度是特殊类型需要做特殊处理
 					if (i == (arrayType.UpperBound.Count - 1))
@@ -1091,7 +1091,7 @@ namespace ASAP2Generator.ELF
 			ASAP2Generator.Ieee695.Aggregate ieee695AggregateType = new ASAP2Generator.Ieee695.Aggregate();
 
 			//确定结构体类型还是联合体类型
-			if ((int)aggregateType.AggregateType == 0)
+			if (aggregateType.AggregateType == 0)
 			{
 				ieee695AggregateType.AggregateType = ASAP2Generator.Ieee695.AggregateType.Struct;
 			}

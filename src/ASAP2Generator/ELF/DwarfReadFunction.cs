@@ -74,13 +74,11 @@ namespace ASAP2Generator.ELF
         }
         public static byte get_unsigned_8 (byte[] info_ptr,uint start_index)
         {
-            byte u8 = info_ptr[start_index];
-            return u8;
+            return info_ptr[start_index];
         }
         public static sbyte get_signed_8(byte[] info_ptr, uint start_index)
         { 
-            sbyte s8 =(sbyte) info_ptr[start_index];
-            return s8;
+            return (sbyte)info_ptr[start_index];
         }
         /// <summary>
         /// ByteOrder.LsbOrder selects little-endian order. Example: the bytes 34 12 give 0x1234
@@ -167,7 +165,7 @@ namespace ASAP2Generator.ELF
                 }
                 else
                 {
-                    u64 = (ulong)((u64 << 8) + info_ptr[start_index++]);
+                    u64 = (u64 << 8) + info_ptr[start_index++];
                 }
             }
             return u64;

@@ -292,15 +292,13 @@ namespace ASAP2Generator.Ieee695
         private Type ParseTypeName(string typeName)
         {
             int underlyingTypeIndex = lexer.GetNumber();
-            TypeName result = new TypeName(typeName, underlyingTypeIndex);
-            return result;
+            return new TypeName(typeName, underlyingTypeIndex);
         }
 
         private Type ParsePointer(string typeName)
         {
             int componentTypeIndex = lexer.GetNumber();
-            Pointer result = new Pointer(typeName, componentTypeIndex);
-            return result;
+            return new Pointer(typeName, componentTypeIndex);
         }
 
         private Type ParseEnumeration(string typeName)

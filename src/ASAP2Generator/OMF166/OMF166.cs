@@ -267,7 +267,7 @@ namespace ASAP2Generator.OMF166
                     BitField bitField = new BitField();
                     // Data[1..2] is the base type, Data[3] the bit offset and Data[4] the Size.
                     bt = UnsignedInt16(r.Data, 1);
-                    bitField.BaseTypeIndex = (int)bt;
+                    bitField.BaseTypeIndex = bt;
                     if (r.Data[3] >= 0)
                     {
                         bitField.BitOffSet = r.Data[3];
@@ -421,7 +421,7 @@ namespace ASAP2Generator.OMF166
                         extra_bytes_read += bytes_read;
                         offSet = UnsignedInt16(r.Data, extra_bytes_read);
                         extra_bytes_read += 2;
-                        cgInfo = (byte)r.Data[extra_bytes_read];
+                        cgInfo = r.Data[extra_bytes_read];
                         extra_bytes_read += 1;
                         symbolTypeIndex = GetIndex(r.Data, extra_bytes_read, out bytes_read);
                         extra_bytes_read += bytes_read;
@@ -497,12 +497,12 @@ namespace ASAP2Generator.OMF166
             if ((info_ptr[start_index] & 0x80) > 0)
             {
                 v = (UInt16)((info_ptr[start_index] & 0x7F) << 8);
-                v += (UInt16)(info_ptr[(start_index = start_index + 1)]);
+                v += info_ptr[(start_index = start_index + 1)];
                 bytes_read = 2;
             }
             else
             {
-                v = (UInt16)info_ptr[start_index];
+                v = info_ptr[start_index];
                 bytes_read = 1;
             }
             return v;
@@ -516,9 +516,9 @@ namespace ASAP2Generator.OMF166
         {
             UInt32 baseAddress = 0;
             if ((frameNumber & 0x8000) != 0) //16K Bank
-                baseAddress = (uint)(((uint)frameNumber & 0x3FF) << 14);
+                baseAddress = ((uint)frameNumber & 0x3FF) << 14;
             else
-                baseAddress = (uint)(((uint)frameNumber & 0xff) << 16);
+                baseAddress = ((uint)frameNumber & 0xff) << 16;
             return baseAddress;
         }
 

@@ -118,8 +118,7 @@ namespace ASAP2Generator.SoftuneAbsParse
 
 		private bool GetSymbolType()
 		{
-			byte data = scanner.Get();
-			symbolType = (SYMBOLTYPE) data;
+			symbolType = (SYMBOLTYPE)scanner.Get();
 
 			return true;
 		}

@@ -64,7 +64,7 @@ namespace ASAP2Generator.SoftuneAbsParse
 
     protected string GetString()
     {
-      int length = (int)scanner.Get();
+      int length = scanner.Get();
 
       StringBuilder sb = new StringBuilder(length);
 

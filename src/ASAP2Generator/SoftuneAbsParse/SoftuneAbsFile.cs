@@ -44,7 +44,7 @@ namespace ASAP2Generator.SoftuneAbsParse
             // A first record type of zero, after masking the top bit, identifies the format. Index
             // is reset to 0 so loading always starts from the beginning.
             byte temp = scanner.Get();
-            temp &= (byte)0x7f;
+            temp &= 0x7f;
             scanner.Index = 0;
             if (temp != 0) { return false; }
             return true;
@@ -161,7 +161,7 @@ namespace ASAP2Generator.SoftuneAbsParse
         {
             byte typeOfRecord = scanner.Get();
             // The top bit is ignored, so 0xFF and 0x7F both select TR.
-            typeOfRecord &= (byte)0x7f;
+            typeOfRecord &= 0x7f;
 
             InfoBlock oInfoBlock = null;
             switch (typeOfRecord)
