@@ -386,8 +386,7 @@ namespace ASAP2Generator
         private void Error(string message)
         {
             // Errors are counted and logged; other categories in Messages do not raise the count.
-            UserMessage myMessage = new UserMessage(UserMessageCategory.Error, message);
-            messages.Add(myMessage);
+            messages.Add(new UserMessage(UserMessageCategory.Error, message));
             errors++;
         }
 
@@ -743,10 +742,9 @@ namespace ASAP2Generator
                         // FixAxisCalc, a space, then " 0 2.5". With no points only FixAxisCalc and
                         // one trailing space are written.
                         string list = null;
-                        foreach (double myFix in axisDescription.FixedAxisPointsList)
+                        foreach (double point in axisDescription.FixedAxisPointsList)
                         {
-                            double fix = myFix;
-                            list = list + " " + fix.ToString(CultureInfo.InvariantCulture);
+                            list = list + " " + point.ToString(CultureInfo.InvariantCulture);
                         }
                         writer.WriteLine(string.Format("{0} {1}", axisDescription.FixAxisCalc, list));
                         break;

@@ -392,30 +392,30 @@ namespace ASAP2Generator
             switch (dataType) 
             {
                 case DataType.UBYTE:
-                    return (double)Byte.MinValue;
+                    return Byte.MinValue;
 
                 case DataType.SBYTE:
-                    return (double)sbyte.MinValue;
+                    return sbyte.MinValue;
 
                 case DataType.UWORD:
-                    return (double)UInt16.MinValue;
+                    return UInt16.MinValue;
 
                 case DataType.SWORD:
-                    return (double)Int16.MinValue;
+                    return Int16.MinValue;
 
                 case DataType.ULONG:
-                    return (double)UInt32.MinValue;
+                    return UInt32.MinValue;
 
                 case DataType.SLONG:
-                    return (double)Int32.MinValue;
+                    return Int32.MinValue;
 
                 case DataType.FLOAT32_IEEE:
                     // float.MinValue is about -3.4028235e38; both 32-bit float types share this
                     // range.
-                    return (double)float.MinValue;
+                    return float.MinValue;
 
                 case DataType.FLOAT32_TASKING:
-                    return (double)float.MinValue;
+                    return float.MinValue;
 
                 case DataType.FLOAT64_IEEE:
                     // This literal is a little smaller in magnitude than double.MinValue, so the
@@ -435,29 +435,29 @@ namespace ASAP2Generator
             switch (dataType) 
             {
                 case DataType.UBYTE:
-                    return (double)Byte.MaxValue;
+                    return Byte.MaxValue;
 
                 case DataType.SBYTE:
-                    return (double)sbyte.MaxValue;
+                    return sbyte.MaxValue;
 
                 case DataType.UWORD:
-                    return (double)UInt16.MaxValue;
+                    return UInt16.MaxValue;
 
                 case DataType.SWORD:
-                    return (double)Int16.MaxValue;
+                    return Int16.MaxValue;
 
                 case DataType.ULONG:
                     // UInt32.MaxValue, 4294967295, is exact as a double.
-                    return (double)UInt32.MaxValue;
+                    return UInt32.MaxValue;
 
                 case DataType.SLONG:
-                    return (double)Int32.MaxValue;
+                    return Int32.MaxValue;
 
                 case DataType.FLOAT32_IEEE:
-                    return (double)float.MaxValue;
+                    return float.MaxValue;
 
                 case DataType.FLOAT32_TASKING:
-                    return (double)float.MaxValue;
+                    return float.MaxValue;
 
                 case DataType.FLOAT64_IEEE:
                     return 1.7976931348623e+308;

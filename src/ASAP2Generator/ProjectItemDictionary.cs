@@ -78,8 +78,7 @@ namespace ASAP2Generator
         {
             if (errorReport)
             {
-                UserMessage mes = new UserMessage(UserMessageCategory.Error, message, obj);
-                messages.Add(mes);
+                messages.Add(new UserMessage(UserMessageCategory.Error, message, obj));
                 errors++;
             }
         }
@@ -92,8 +91,7 @@ namespace ASAP2Generator
         {
             if (errorWarning)
             {
-                UserMessage mes = new UserMessage(UserMessageCategory.Warning, message, obj);
-                messages.Add(mes);
+                messages.Add(new UserMessage(UserMessageCategory.Warning, message, obj));
                 warnings++;
             }
         }
@@ -1347,8 +1345,6 @@ namespace ASAP2Generator
 
         private ASAP2Generator.Ieee695.Variable FindChildVariableByName(ASAP2Generator.Ieee695.Variable parentVariable, string variableName)
         {
-            ASAP2Generator.Ieee695.Variable currentVariable = null;
-
             if (parentVariable.childVariables == null)
                 return null;
             foreach (ASAP2Generator.Ieee695.Variable var in parentVariable.childVariables)
@@ -1359,7 +1355,7 @@ namespace ASAP2Generator
                 }
             }
 
-            return currentVariable;
+            return null;
         }
 
         /// <summary>
@@ -1433,8 +1429,7 @@ namespace ASAP2Generator
                         {
                             string charactName = strKeyName.Substring(0, nFindUnderlineP);
                             if(McdAssociatedItems.ContainsKey(charactName)){
-                                object obj = McdAssociatedItems[charactName];
-                                Characteristic charact = obj as Characteristic;
+                                Characteristic charact = McdAssociatedItems[charactName] as Characteristic;
                                 if (charact != null)
                                 {
                                     if (charact.Type == CharacteristicType.CURVE)
@@ -1461,8 +1456,7 @@ namespace ASAP2Generator
                             }
                             else
                             {
-                                object obj = McdAssociatedItems[strKeyName];
-                                Characteristic charact = obj as Characteristic;
+                                Characteristic charact = McdAssociatedItems[strKeyName] as Characteristic;
                                 if (charact != null)
                                 {
                                     if (charact.Type == CharacteristicType.CURVE)

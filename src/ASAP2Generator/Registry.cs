@@ -124,7 +124,6 @@ namespace ASAP2Generator {
         public static string ReadA2lRegistryValue(string name)
         {
             InlitializeA2lRegistry();
-            string value;
             RegistryKey currentUser = Registry.CurrentUser;
 
             //maybe can not open the specified path......//
@@ -140,9 +139,7 @@ namespace ASAP2Generator {
             {
                 return null; 
             }
-            value = objRegistry.ToString();
-
-            return value;
+            return objRegistry.ToString();
         }
         #endregion
     }

@@ -88,19 +88,16 @@ namespace ASAP2Generator
                 foreach (var item in list)
                 {
                     DataRow aRow;
-                    string tmpStr;
                     aRow = dt.NewRow();
                     // A single value is shown as one number: (5,5) gives "5" and (5,9) gives
                     // "5,9".
-                    tmpStr = item.Input != item.Input2 ? item.Input.ToString() + "," + item.Input2.ToString() : item.Input.ToString();
-                    aRow["Input"] = tmpStr;
+                    aRow["Input"] = item.Input != item.Input2 ? item.Input.ToString() + "," + item.Input2.ToString() : item.Input.ToString();
                     aRow["Output"] = item.Output;
                     dt.Rows.Add(aRow);
                 }
 
             }
-            DataView dv = new DataView(dt);
-            return dv;
+            return new DataView(dt);
         }
 
         /// <summary>
