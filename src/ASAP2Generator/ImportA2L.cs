@@ -887,7 +887,6 @@ namespace ASAP2Generator
 
                     if (bResult)
                     {
-                        int groupRefInfoSize = Marshal.SizeOf(typeof(a2lGroupRef));
                         pInfo = pCharacteristicGroupRef;
                         for (int j = 0; j < nGroupRefC; j++)
                         {
@@ -896,7 +895,7 @@ namespace ASAP2Generator
                             newGroupElement.Name = A2LParserDllEntry.ByteToString(sGroupElement.Name);
                             // Step to the next record. For example, with a record size of s, the
                             // entry j starts at j*s bytes past its buffer start.
-                            pInfo = (IntPtr)((long)pInfo + groupRefInfoSize);
+                            pInfo = (IntPtr)((long)pInfo + nInfoSize);
                             curGroup.RefCharacteristis.Add(newGroupElement);
                         }
                         pInfo = pMeasurementGroupRef;
@@ -905,7 +904,7 @@ namespace ASAP2Generator
                             GroupElement newGroupElement = new GroupElement();
                             a2lGroupRef sGroupElement = (a2lGroupRef)Marshal.PtrToStructure(pInfo, typeof(a2lGroupRef));
                             newGroupElement.Name = A2LParserDllEntry.ByteToString(sGroupElement.Name);
-                            pInfo = (IntPtr)((long)pInfo + groupRefInfoSize);
+                            pInfo = (IntPtr)((long)pInfo + nInfoSize);
                             curGroup.RefMeasurements.Add(newGroupElement);
                         }
                         pInfo = pSubGroupRef;
@@ -914,7 +913,7 @@ namespace ASAP2Generator
                             GroupElement newGroupElement = new GroupElement();
                             a2lGroupRef sGroupElement = (a2lGroupRef)Marshal.PtrToStructure(pInfo, typeof(a2lGroupRef));
                             newGroupElement.Name = A2LParserDllEntry.ByteToString(sGroupElement.Name);
-                            pInfo = (IntPtr)((long)pInfo + groupRefInfoSize);
+                            pInfo = (IntPtr)((long)pInfo + nInfoSize);
                             curGroup.SubGroups.Add(newGroupElement);
                             // Every named sub group is recorded once with a value of 0, however
                             // many groups list it.

@@ -526,8 +526,7 @@ namespace ASAP2Generator
 
         private void verbalConversionTablesGridControl_DragDrop(object sender, DragEventArgs e)
         {
-            Object dragObject = e.Data.GetData(typeof(TreeListMultiSelection));
-            TreeListMultiSelection selections = dragObject as TreeListMultiSelection;
+            TreeListMultiSelection selections = e.Data.GetData(typeof(TreeListMultiSelection)) as TreeListMultiSelection;
             List<VerbalConversionTable> newConversionTables = new List<VerbalConversionTable>();
             VerbalConversionTable newVerbalConversionTable = null;
 
@@ -833,9 +832,7 @@ namespace ASAP2Generator
                         filterNodeList[filterTreeLayer].name = aliasName;
                         filterNodeList[filterTreeLayer].variable = variableObj;
 
-                        int nextLayerIndex = 0;
-                        nextLayerIndex = layerIndex;
-                        FilterVariableChild(variableObj, filterStr, nocaseCheck, ++nextLayerIndex);
+                        FilterVariableChild(variableObj, filterStr, nocaseCheck, layerIndex + 1);
                     }
                 }
 

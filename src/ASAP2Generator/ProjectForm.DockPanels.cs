@@ -540,7 +540,7 @@ namespace ASAP2Generator
         private void characteristicsGridControl_MouseDown(object sender, MouseEventArgs e)
         {
             GridView view = (sender as GridControl).MainView as GridView;
-            GridHitInfo groupHitInfo = view.CalcHitInfo(new Point(e.X, e.Y)) as GridHitInfo;
+            GridHitInfo groupHitInfo = view.CalcHitInfo(new Point(e.X, e.Y));
             // A press on the column header area never starts a drag.
             if (groupHitInfo.InColumnPanel == true)
             {

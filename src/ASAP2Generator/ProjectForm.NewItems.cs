@@ -925,8 +925,7 @@ namespace ASAP2Generator
 
         private static ConversionMethodComparer CconversionSort() 
         {
-            ConversionMethodComparer comparer = new ConversionMethodComparer();
-            return comparer;
+            return new ConversionMethodComparer();
         }
 
         /// <summary>

@@ -107,10 +107,8 @@ namespace GarraLix
         public static void Test()
         {
             new MacroExpander();
-            Dictionary<string, string> nullDictionary1 = new Dictionary<string, string>();
-            new MacroExpander(nullDictionary1);
-            Dictionary<string, string> nullDictionary2 = new Dictionary<string, string>();
-            new MacroExpander(nullDictionary2, '$');
+            new MacroExpander(new Dictionary<string, string>());
+            new MacroExpander(new Dictionary<string, string>(), '$');
             
             Dictionary<string, string> d = new Dictionary<string, string>();
             d.Add("ABC", "hello");

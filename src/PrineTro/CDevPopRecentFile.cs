@@ -444,8 +444,7 @@ namespace PrineTro
                         // Slots missing a file or a type are skipped.
                         if (!string.IsNullOrEmpty(value) && !string.IsNullOrEmpty(type))
                         {
-                            RecentFileData f = new RecentFileData(value, type);
-                            AddNewItem(f);
+                            AddNewItem(new RecentFileData(value, type));
                         }
                     }
                     key.Close();

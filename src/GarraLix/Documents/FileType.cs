@@ -77,8 +77,7 @@ namespace GarraLix.Documents {
 
 		public virtual Document New()
 		{
-			Document document = CreateDocument();
-			return document;
+			return CreateDocument();
 		}
 	}
 }
