@@ -737,7 +737,7 @@ namespace ASAP2Generator.ELF
 				return false;
 			}
 
-			#region C1_STEP3-通过Elf变量类和IEEE-695变量类对应来完成添加
+			#region 通过Elf变量类和IEEE-695变量类对应来完成添加
 			Ieee695.Variable Tmpvariable;
 			foreach (ElfVariableInfo elfVariableInfo in variableList)
 			{
@@ -783,12 +783,12 @@ namespace ASAP2Generator.ELF
 					try
 					{
 
-						#region [C1-Ste1--根据Dwarf的类型来实现通过对象的转换来获取Ieee的信息]
+						#region [根据Dwarf的类型来实现通过对象的转换来获取Ieee的信息]
 						OffSet = die.Offset;
 						Tag = die.Tag;
 						switch ((dwarf_tag)(die.Tag))
 						{
-								#region [C1-Ste1.1-DW_TAG_base_type-基类型]
+								#region [DW_TAG_base_type-基类型]
 							case dwarf_tag.DW_TAG_base_type:
 								baseType = die.GetBaseType();
 								if (baseType == null)
@@ -798,7 +798,7 @@ namespace ASAP2Generator.ELF
 								break;
 								#endregion
 
-								#region [C1-Ste1.3-DW_TAG_array_type-数组类型]
+								#region [DW_TAG_array_type-数组类型]
 							case dwarf_tag.DW_TAG_array_type:
 								{
 									arrayType = die.GetELFArray();
@@ -811,7 +811,7 @@ namespace ASAP2Generator.ELF
 								break;
 								#endregion
 
-								#region [C1-Ste1.4-DW_TAG_union_type/DW_TAG_structure_type-联合体/结构类型]
+								#region [DW_TAG_union_type/DW_TAG_structure_type-联合体/结构类型]
 							case dwarf_tag.DW_TAG_structure_type:
 							case dwarf_tag.DW_TAG_union_type:
 								{
@@ -826,7 +826,7 @@ namespace ASAP2Generator.ELF
 								break;
 								#endregion
 
-								#region [C1-Ste1.5-DW_TAG_enumeration_type-枚举类型]
+								#region [DW_TAG_enumeration_type-枚举类型]
 							case dwarf_tag.DW_TAG_enumeration_type:
 								{
 									enumType = die.GetELFEnumration();
@@ -838,7 +838,7 @@ namespace ASAP2Generator.ELF
 								break;
 								#endregion
 
-								#region [C1-Ste1.6-DW_TAG_typedef-类型定义]
+								#region [DW_TAG_typedef-类型定义]
 							case dwarf_tag.DW_TAG_typedef:
 								{
 									typeNameType = die.GetELFTypeName();
@@ -850,7 +850,7 @@ namespace ASAP2Generator.ELF
 								break;
 								#endregion
 
-								#region [C1-Ste1.7-DW_TAG_const_type-常量类型]
+								#region [DW_TAG_const_type-常量类型]
 							//const type：用于定于程序中的常量类型，对于嵌入式系统而言，这个在调试中影响不大
 							case dwarf_tag.DW_TAG_const_type:
 							case dwarf_tag.DW_TAG_volatile_type:  //volatile type：目的在于告诉编译器该变量随时可能改变，编译器不能对其进行优化
@@ -864,7 +864,7 @@ namespace ASAP2Generator.ELF
 								break;
 								#endregion
 
-								#region [C1-Ste1.9-ICCV850-Is special supported]
+								#region [ICCV850-Is special supported]
 							case dwarf_tag.DW_TAG_TI_FARTYPE:
 							case dwarf_tag.DW_TAG_TI_NEARTYPE:
 								{
@@ -890,7 +890,7 @@ namespace ASAP2Generator.ELF
 				}
 			}
 
-			#region [C1_STE2--处理位域类型]
+			#region [处理位域类型]
 			int maxTypeIndex = 0x64;
 			Dictionary<int, Ieee695.Type> tmpTypes = new Dictionary<int, Ieee695.Type>(TempTypes);
 			foreach (Ieee695.Type type in tmpTypes.Values)
@@ -922,7 +922,7 @@ namespace ASAP2Generator.ELF
 			return TempTypes;
 		}
 
-		#region [ASAP2_Prep1_-AllTypeions]
+		#region [AllTypeConversions]
 		/// <summary>
 		/// 将elf类型为base type的进行类型的转换，最终进去存储到Types的列表中
 		/// </summary>
