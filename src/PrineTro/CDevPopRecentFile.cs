@@ -123,10 +123,7 @@ namespace PrineTro
             {
                 // Initialize entries from the registry.
                 this.registryKeyName = registryKeyName;
-
-                // Create a mutex name from the registry key.
-                string mutexName = registryKeyName.Replace('\\', '_').Replace('/', '_') + "Mutex";
-                mruStripMutex = new Mutex(false, mutexName);
+                EnsureMutex();
                 if (loadFromRegistry)
                     LoadFromRegistry();
             }
@@ -418,9 +415,17 @@ namespace PrineTro
         public void LoadFromRegistry(string keyName)
         {
             registryKeyName = keyName;
-            if (mruStripMutex == null && keyName != null)
-                mruStripMutex = new Mutex(false, keyName.Replace('\\', '_').Replace('/', '_') + "Mutex");
+            EnsureMutex();
             LoadFromRegistry();
+        }
+
+        /// <summary>
+        /// Creates the mutex, named from the registry key, the first time a key is known.
+        /// </summary>
+        private void EnsureMutex()
+        {
+            if (mruStripMutex == null && registryKeyName != null)
+                mruStripMutex = new Mutex(false, registryKeyName.Replace('\\', '_').Replace('/', '_') + "Mutex");
         }
 
         public void LoadFromRegistry()
@@ -456,8 +461,7 @@ namespace PrineTro
         public void SaveToRegistry(string keyName)
         {
             registryKeyName = keyName;
-            if (mruStripMutex == null && keyName != null)
-                mruStripMutex = new Mutex(false, keyName.Replace('\\', '_').Replace('/', '_') + "Mutex");
+            EnsureMutex();
             SaveToRegistry();
         }
 
