@@ -553,9 +553,6 @@ namespace ASAP2Generator
                                 }
                             }
 
-                            // conversion method
-                            defaultConversionMethodName = GetDefaultEnumConversionMethodName(ieeeType as ASAP2Generator.Ieee695.Enumeration);
-
                             defaultRecordLayoutName = GetDefaultLayoutName(types, 0, project.DefaultIndexMode);
                             if (defaultRecordLayoutName != null && defaultCharacteristic != null)
                                 defaultCharacteristic.Deposit = defaultRecordLayoutName;
