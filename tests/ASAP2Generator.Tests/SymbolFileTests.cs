@@ -120,6 +120,14 @@ namespace ASAP2Generator.Tests
             Assert.Equal(new[] { "A", "B", "C" }, ((Enumeration)Tree(main, "mode").Type).Constants.Select(c => c.Name));
             Assert.Equal(0x1030, Tree(main, "mode").Address);
             Assert.Equal(new[] { "mode_t" }, enumNames);
+            if (kind == ".abs")
+            {
+                // An end address record, past its type byte as the file loop leaves it. ED is internal.
+                GarraLix.IO.BinaryScanner scanner = new GarraLix.IO.BinaryScanner(Rec(0x16, 0x12, 0x34).Skip(1).ToArray());
+                System.Type ed = typeof(MapFileParser).Assembly.GetType("ASAP2Generator.SoftuneAbsParse.ED");
+                object end = Activator.CreateInstance(ed, scanner);
+                Assert.Equal(new object[] { true, true, 0x1234 }, new object[] { ed.GetMethod("GetInfo").Invoke(end, null), scanner.End, ed.GetProperty("StartAddress").GetValue(end) });
+            }
         }
 
         static byte[] Keil166Map()

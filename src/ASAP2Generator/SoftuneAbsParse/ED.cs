@@ -17,7 +17,22 @@ namespace ASAP2Generator.SoftuneAbsParse
         }
         #region Public Interface
         /// <summary>
-        /// Stays 0 until GetStartAddress has read the field.
+        /// Reads the start address, then skips any further bytes of the record as the base does.
+        /// </summary>
+        public override bool GetInfo()
+        {
+            int recordLength = GetRecordLength();
+            if (recordLength - 4 > 0)
+            {
+                GetStartAddress();
+                scanner.Index = scanner.Index + recordLength - 4 - 2;
+            }
+            GetCheckSum();
+            return true;
+        }
+
+        /// <summary>
+        /// Read by GetInfo; stays 0 for a record without the field.
         /// </summary>
         public int StartAddress
         {
